@@ -8,9 +8,7 @@
  * the conversions act on that shared instance's image and settings. GetBytesForFile and
  * LoadDataForFile wrap the image in a 6-byte header for saving and loading.
  */
-using ClassLibraryBlockPropertyLib;
 using LibraryVMV;
-using StrelecLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -177,14 +175,14 @@ namespace Sytatia
         /// </summary>
         public byte[] GetTimeToArray()
         {
-            DateTimeOffset dtO = new DateTimeOffset(DTime);
-
-            dtO = new DateTimeOffset(DTime.AddHours(dtO.Offset.Hours));
+            DateTimeOffset dtO;
             long time = 0;
-            // If the conversion throws, the time falls back to the start of 1971 so that a value
-            // can still be written.
+            // If the conversion throws (a fresh DTime of 01.01.0001 moved east of Greenwich), the
+            // time falls back to the start of 1971 so that a value can still be written.
             try
             {
+                dtO = new DateTimeOffset(DTime);
+                dtO = new DateTimeOffset(DTime.AddHours(dtO.Offset.Hours));
                 time = dtO.ToUnixTimeSeconds();
             }
             catch
@@ -481,7 +479,7 @@ namespace Sytatia
             if (arrayBlock.Length != 0)//пополняю только не нулывой блок(релейный)
             {
                 offset = 0;
-                foreach (ClassLibraryBlockPropertyLib.BlockExtension block in Blocks)
+                foreach (BlockExtension block in Blocks)
                 {
                     // The relay block at address 0 gets no slot here; its settings go to the
                     // InPower and CB sections instead.
@@ -674,7 +672,7 @@ namespace Sytatia
                     if (blockArray[0] == 0 || blockArray[1] == 0)
                         continue;
 
-                    ClassLibraryBlockPropertyLib.BlockExtension block1 = BlockExtension.StaticBlock.GetBlockByAddress(StaticData.Pribor.Blocks, blockArray[1]);
+                    BlockExtension block1 = BlockExtension.StaticBlock.GetBlockByAddress(StaticData.Pribor.Blocks, blockArray[1]);
                     if (block1 != null)
                     {
                         // The block is cleared before it is filled, so no settings from its
@@ -854,7 +852,7 @@ namespace Sytatia
                         // same bytes.
                         BlockExtension channel2 = new BlockExtension();
                         channel2.FillObject(channelArray, ChannelConnection);
-                        ClassLibraryBlockPropertyLib.BlockExtension channel1 = BlockExtension.StaticBlock.GetBlockByAddress(StaticData.Pribor.Blocks, channel2.Address);
+                        BlockExtension channel1 = BlockExtension.StaticBlock.GetBlockByAddress(StaticData.Pribor.Blocks, channel2.Address);
                         if (channel1 != null)
                         {
                             channel1.Delete();
@@ -867,8 +865,8 @@ namespace Sytatia
             #endregion
         }
         /// <summary>
-        /// Adds four links on module 0, channels 1 to 4, each with its own link type and with
-        /// default values set after the type.
+        /// Adds four links on module 0, channels 1 to 4, each with default values and then its own
+        /// link type.
         /// </summary>
         private void CreateCannalChannelRelePribor()
         {
@@ -879,8 +877,9 @@ namespace Sytatia
         }
         private ChannelConnect GetChannelConnectByParamm(int numberModule, int NumberToModule, ChannelConnect.EnTypeChannelCommunication type)
         {
-            ChannelConnect channel = new ChannelConnect() { NumberModule = numberModule, NumberToModule = NumberToModule, Type = type };
+            ChannelConnect channel = new ChannelConnect() { NumberModule = numberModule, NumberToModule = NumberToModule };
             channel.SetDefaultValue();
+            channel.Type = type;
             return channel;
         }
         /// <summary>

@@ -53,6 +53,17 @@ namespace Sytatia
         Pribor,
         File
     }
+
+    /// <summary>
+    /// Действие, начатое кнопкой блока (11-13 устройства, 21-23 ключи, 31-33 блоки)
+    /// </summary>
+    public enum StateClickButton
+    {
+        None = 0,
+        AddRele = 31,
+        EditRele = 32,
+        DelRele = 33,
+    }
 }
 
 namespace UsbObjectHid
