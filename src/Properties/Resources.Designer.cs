@@ -10,7 +10,7 @@ namespace Sytatia.Properties
     internal class Resources
     {
         static ResourceManager resourceMan;
-        static CultureInfo resourceCulture;
+        static CultureInfo resourceCulture = null;
 
         internal static ResourceManager ResourceManager
         {

@@ -2,7 +2,8 @@
  * The link to the panel: two queues of packets (the force queue is sent first and survives
  * ClearQueue), one request outstanding at a time with a resend after SleepResend ms, and a thread
  * that reads the replies from the open transport and raises DataRecieved. The transport is a
- * System.IO.Stream: HidSharp's HidStream for the real device.
+ * System.IO.Stream: HidSharp's HidStream for the real device, or the stream of the panel stand-in
+ * (stubs/PanelStandIn) when the environment variable PANEL_STANDIN names its data file.
  */
 using System;
 using System.Collections.Generic;
@@ -185,7 +186,8 @@ namespace UsbObjectHid
             Stream stream;
             try
             {
-                stream = OpenHid(vid, pid);
+                string standIn = Environment.GetEnvironmentVariable("PANEL_STANDIN");
+                stream = string.IsNullOrEmpty(standIn) ? OpenHid(vid, pid) : new PanelStandIn.PanelStream(standIn);
             }
             catch (Exception)
             {
