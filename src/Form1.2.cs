@@ -10,7 +10,8 @@
  * zone rules in step.
  */
 using PelreNor.DialogForm;
-using Device;
+using PelreNor.UserControls.Journal;
+using static Sytatia.Device;
 using LibraryVMV;
 using LibraryVMV.Classes;
 using System;
@@ -25,7 +26,6 @@ using Sytatia.MyControls.DeviceList;
 using Sytatia.MyControls.KeyList;
 using Sytatia.MyControls.PanelZone;
 using Sytatia.MyControls.ReleList;
-using Zone;
 
 namespace Sytatia
 {
@@ -923,29 +923,29 @@ namespace Sytatia
 
 
 
-                    // Types from DP1 to I2C_POINT_NOTIF may only go into zone
+                    // Types from O_SZ to O_R may only go into zone
                     // ZoneNotificationNumber, and that zone accepts only those types; the two
                     // checks cover both directions.
-                    if (selectItems.Any(x => x.CurrentDevice.Type >= StaticDevice.DeviceType.DP1 && x.CurrentDevice.Type <= StaticDevice.DeviceType.I2C_POINT_NOTIF) && item.CurrentZone.Number != StaticData.ZoneNotificationNumber)
+                    if (selectItems.Any(x => x.CurrentDevice.Type >= EnTypeDevice.O_SZ && x.CurrentDevice.Type <= EnTypeDevice.O_R) && item.CurrentZone.Number != StaticData.ZoneNotificationNumber)
                     {
                         addMessage = "NotifNeedNotif2";
                         BeginInvoke(new Action(InvokeAddDeviceMessage));
                         return;
                     }
 
-                    if (selectItems.Any(x => x.CurrentDevice.Type < StaticDevice.DeviceType.DP1 || x.CurrentDevice.Type > StaticDevice.DeviceType.I2C_POINT_NOTIF) && item.CurrentZone.Number == StaticData.ZoneNotificationNumber)
+                    if (selectItems.Any(x => x.CurrentDevice.Type < EnTypeDevice.O_SZ || x.CurrentDevice.Type > EnTypeDevice.O_R) && item.CurrentZone.Number == StaticData.ZoneNotificationNumber)
                     {
                         addMessage = "NotifNeedNotif";
                         BeginInvoke(new Action(InvokeAddDeviceMessage));
                         return;
                     }
 
-                    // The zone type is derived from the devices already in it. An Empty zone
+                    // The zone type is derived from the devices already in it. A zone of type None
                     // accepts any device; otherwise every moved device must map to the same type.
                     Zone.EnTypeZone typeZone = Zone.ZoneStaticClass.GetTypeZone(StaticData.Pribor.Devices, item.CurrentZone.Number);
 
                     UsItemDeviceList s = selectItems.Find(x => StaticDevice.GetTypeZoneByDevice(x.CurrentDevice.Type) != typeZone);
-                    if (typeZone != Zone.EnTypeZone.Empty && s != null)
+                    if (typeZone != Zone.EnTypeZone.None && s != null)
                     {
                         // Following the branches, a Secure zone gives the SecureNeedSecure message
                         // and any other non-empty type gives FireNeedFire.

@@ -639,7 +639,7 @@ namespace Sytatia
             #endregion
 
             // Remembers the selected key the same way a clicked device is remembered.
-            StaticData.OldClickKey = usKeyList1.GetSelectItem();
+            StaticData.OldClickKey = usKeyList1.GetSelectItemFirst();
         }
         /// <summary>
         /// Enters add-key mode, mode code 21. Unlike device adding, the zone-setting panel is
@@ -840,10 +840,10 @@ namespace Sytatia
             contentBlockKey.DeEditControl();
             try
             {
-                // The null test is on the remembered device, not the remembered key. When it is
+                // The null test is on the remembered key. When it is
                 // null, the first key and the first zone are activated, and any exception there
                 // only leaves edit mode.
-                if (StaticData.OldClickDevice == null)
+                if (StaticData.OldClickKey == null)
                 {
                     usKeyList1.ActivationItemsFirst();
                     UsPanelZone1.ActivationFirstSelect();
@@ -900,7 +900,7 @@ namespace Sytatia
             contentBlockKey.DeEditControl();
             try
             {
-                if (StaticData.OldClickDevice == null)
+                if (StaticData.OldClickKey == null)
                 {
                     usKeyList1.ActivationItemsFirst();
                     if (usKeyList1.GetSelectItemFirst() != null)
@@ -1029,7 +1029,7 @@ namespace Sytatia
             BlockPanelButtonInterfice(false);
         }
         /// <summary>
-        /// Saves the tactic edits. Every device whose CurrentZone is one of the selected zones is
+        /// Saves the tactic edits. Every device whose NumberZone is one of the selected zones is
         /// marked changed, since its zone's response changed. The panel's values are written with
         /// SaveData, then the panel is locked and the block deactivated. With no zone selected, a
         /// message is shown and nothing is saved.
@@ -1040,7 +1040,7 @@ namespace Sytatia
 
             foreach(Zone z in listZone)
             {
-                foreach(Device d in StaticData.Pribor.Devices.FindAll((x)=>x.CurrentZone == z))
+                foreach(Device d in StaticData.Pribor.Devices.FindAll((x)=>x.NumberZone == z.Number))
                 {
                     d.isChange = true;
                 }

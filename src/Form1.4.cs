@@ -20,7 +20,6 @@ using System.IO;
 using System.Xml.Serialization;
 using Sytatia.MyControls;
 using Sytatia.MyControls.PanelZone;
-using Sytatia.MyControls.SetOfTactic;
 using Sytatia.MyControls.KeyList;
 using LibraryVMV.Classes;
 using Sytatia.MyControls.TakticaPanel;
@@ -689,7 +688,7 @@ namespace Sytatia
                 {
                     // Blocks whose type is Null are skipped when writing, although ReadData reads
                     // every range.
-                    if (blockSetting.TypeBlock != BlockExtension.EnTypeBlockExtension.Null)
+                    if (blockSetting.TypeBlock != BlockSetting.EnTypeBlock.Null)
                     {
                         byte[] arrayRead = StaticData.Pribor.GetArrayByteBlock(blockSetting.TypeBlock);
                         for (int i = blockSetting.AddressLeft; i <= blockSetting.AddressRight; i++)
@@ -853,7 +852,7 @@ namespace Sytatia
                     {
                         addMessage = "repeat";
                         BeginInvoke(new Action(() => { InvokeAddDeviceMessage(); }));
-                        StaticData.usbObject.DeletePacketOK();
+                        PacketOkDelete();
                         // Every rejection follows the same pattern: set addMessage, show it
                         // through BeginInvoke, remove the pending OK packet, and queue an add
                         // command with two zero bytes.
@@ -874,7 +873,7 @@ namespace Sytatia
             {
                 addMessage = "maxDevice";
                 BeginInvoke(new Action(() => { InvokeAddDeviceMessage(); }));
-                StaticData.usbObject.DeletePacketOK();
+                PacketOkDelete();
                 StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_ADD, new byte[2], false);
                 return;
             }
@@ -889,7 +888,7 @@ namespace Sytatia
                 SelectItemDeviceBySerialNumber(serNumber);
                 addMessage = "repeatSerNumber";
                 BeginInvoke(new Action(() => { InvokeAddDeviceMessage(); }));
-                StaticData.usbObject.DeletePacketOK();
+                PacketOkDelete();
                 StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_ADD, new byte[2], false);
                 return;
             }
@@ -908,7 +907,7 @@ namespace Sytatia
                 {
                     addMessage = "NotifNeedNotif";
                     BeginInvoke(new Action(() => { InvokeAddDeviceMessage(); }));
-                    StaticData.usbObject.DeletePacketOK();
+                    PacketOkDelete();
                     StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_ADD, new byte[2], false);
                     return;
                 }
@@ -922,11 +921,11 @@ namespace Sytatia
                 }
 
                 Zone.EnTypeZone typeZone = Device.StaticDevice.GetTypeZoneByDevice((Device.EnTypeDevice)packet.Data[5]);
-                // The zone type comes from the devices already in the zone; Null means no type is
+                // The zone type comes from the devices already in the zone; None means no type is
                 // fixed yet, so the first device is always accepted. For example, a zone holding
                 // fire detectors rejects a secure device with SecureNeedSecure.
                 Zone.EnTypeZone staticTypeZone = Zone.ZoneStaticClass.GetTypeZone(StaticData.Pribor.Devices, panelZone.Number);
-                if (staticTypeZone != Zone.EnTypeZone.Null && staticTypeZone != typeZone)
+                if (staticTypeZone != Zone.EnTypeZone.None && staticTypeZone != typeZone)
                 {
                     if (typeZone == Zone.EnTypeZone.Secure)
                     {
@@ -941,7 +940,7 @@ namespace Sytatia
                         addMessage = "";
                     }
                     BeginInvoke(new Action(() => { InvokeAddDeviceMessage(); }));
-                    StaticData.usbObject.DeletePacketOK();
+                    PacketOkDelete();
                     StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_ADD, new byte[2], false);
                     return;
                 }
@@ -956,7 +955,7 @@ namespace Sytatia
                 StaticData.usbObject.SetSleepResend(2000);
                 if (isAddDevice)
                 {
-                    StaticData.usbObject.DeletePacketOK();
+                    PacketOkDelete();
                     // On success, the add command carries the zone and device numbers, unlike the
                     // two zero bytes sent on rejection.
                     StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_ADD, new byte[] { (byte)newDevice.NumberZone, (byte)newDevice.NumberDevice });
@@ -975,7 +974,7 @@ namespace Sytatia
                 // If no zone is selected in the panel, the device is rejected with nullZone.
                 addMessage = "nullZone";
                 BeginInvoke(new Action(() => { InvokeAddDeviceMessage(); }));
-                StaticData.usbObject.DeletePacketOK();
+                PacketOkDelete();
                 StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_ADD, new byte[2]);
             }
         }

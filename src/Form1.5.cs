@@ -8,7 +8,7 @@
  * or BeginInvoke so they can be called from a worker thread. SetBlockInterfice and the SetImage*
  * methods toggle enabled state and icons while commands run.
  */
-using LibrarySYRETIA.Classes;
+using LibraryVMV.Classes;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,7 +20,7 @@ using Sytatia.MyControls.Menu;
 using Sytatia.MyControls.PanelZone;
 using Sytatia.MyControls.ReleList;
 using Sytatia.Properties;
-using static LibrarySYRETIA.Classes.StaticData;
+using static LibraryVMV.Classes.StaticData;
 using static Sytatia.MyControls.ContentBlock;
 
 namespace Sytatia

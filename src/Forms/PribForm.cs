@@ -1,6 +1,4 @@
-using ClassLibraryBlockPropertyLib;
 using Forms;
-using Hutudu50;
 using System.Resources;
 using System.Windows.Forms;
 using Sytatia;

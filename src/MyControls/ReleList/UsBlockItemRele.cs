@@ -6,7 +6,6 @@
  * only Ctrl is held, and are then forwarded. The remaining methods select, filter or show rows,
  * and reach the rows even while the block is collapsed.
  */
-using BlocksExtensions.BlocksEx;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -83,6 +83,7 @@ namespace Sytatia.MyControls.ReleList
                 StaticData.AddListLoad(ItemBLock.flagLoad);
                 ItemBLock.Dock = DockStyle.Top;
                 ItemBLock.ClickItem += ItemBLock_ClickItem;
+                ItemBLock.ClickItemDop += ItemBLock_ClickItemDop;
                 ItemBLock.ClickBlock += ItemBLock_ClickBlock;
 
                 ItemBLock.BlockedPanelZone += ItemBLock_BlockedPanelZone;

@@ -17,7 +17,6 @@ using System.Windows.Forms;
 using PelreNor.UserControls.Journal;
 using LibraryVMV.Classes;
 using Microsoft.Win32;
-using UsbLibrary;
 using Sytatia;
 using Device = Sytatia.Device;
 

@@ -1,0 +1,34 @@
+/*
+ * Asks which state of the panel to look at: the measurement of the address lines
+ * (StateStartSistem) or the fault search of the address devices (StateFindFault).
+ */
+using System;
+using System.Windows.Forms;
+
+namespace Sytatia.DialogForm
+{
+    public partial class FSelectState : Form
+    {
+        public delegate void StateD();
+        public event StateD StateStartSistem;
+        public event StateD StateFindFault;
+
+        public FSelectState()
+        {
+            InitializeComponent();
+            Text = StaticData.NameProgramm;
+        }
+
+        private void btStartSistem_Click(object sender, EventArgs e)
+        {
+            Hide();
+            StateStartSistem?.Invoke();
+        }
+
+        private void btFindFault_Click(object sender, EventArgs e)
+        {
+            Hide();
+            StateFindFault?.Invoke();
+        }
+    }
+}
