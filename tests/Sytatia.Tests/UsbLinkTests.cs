@@ -9,11 +9,12 @@ using static UsbObjectHid.UsbPacket;
 namespace Sytatia.Tests
 {
     /// <summary>
-    /// The USB object as Form1 drives it, connected to the panel stand-in.
+    /// The USB object as Form1 drives it (a USB object of its own, so that no window hears it),
+    /// connected to the panel stand-in.
     /// </summary>
     public class UsbLinkTests : IDisposable
     {
-        readonly UsbObject usb = StaticData.usbObject;
+        readonly UsbObject usb = new UsbObject();
         readonly BlockingCollection<UsbPacket> received = new BlockingCollection<UsbPacket>();
         int countSend;
         bool connected;

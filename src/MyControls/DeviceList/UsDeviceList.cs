@@ -63,6 +63,7 @@ namespace Sytatia.MyControls.DeviceList
         /// </summary>
         public void UpdateAllItems(bool isNow)
         {
+            SuspendLayout();
             foreach (UsItemDeviceList item in GetItems())
             {
                 SetVisibleItem(item, !item.VisibleHide);
@@ -71,6 +72,7 @@ namespace Sytatia.MyControls.DeviceList
                 else
                     item.Invalidate();
             }
+            ResumeLayout();
         }
         #endregion
 

@@ -49,11 +49,13 @@ namespace Sytatia.MyControls.KeyList
 
         public void UpdateAllItems()
         {
+            SuspendLayout();
             foreach (UsItemKeyList item in GetItems())
             {
                 SetVisibleItem(item, !item.VisibleHide);
                 item.Invalidate();
             }
+            ResumeLayout();
         }
         #endregion
 

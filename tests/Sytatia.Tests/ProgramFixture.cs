@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using LibraryVMV.Classes;
+using Panel = PanelStandIn.Panel;
+using Xunit;
+
+namespace Sytatia.Tests
+{
+    /// <summary>
+    /// The program as a user starts it: Form1 on its own UI thread, with the panel stand-in.
+    /// Until the stand-in's data file exists there is no panel to find.
+    /// </summary>
+    public sealed class ProgramFixture : IDisposable
+    {
+        public Form1 Form;
+        public Panel Panel;
+        public string IndicatorWithoutPanel;
+        public bool MenuAndBlocksShown;
+        readonly Thread ui;
+
+        public ProgramFixture()
+        {
+            string dataFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            Environment.SetEnvironmentVariable("PANEL_STANDIN", dataFile);
+            ui = new Thread(() =>
+            {
+                Form = new Form1();
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            WaitFor(() => Form != null && Form.IsHandleCreated && StaticData.LoadSucces, 60000);
+            Thread.Sleep(1000);
+            OnUi(() =>
+            {
+                IndicatorWithoutPanel = Control<Label>("labIndicatorConnect").Text;
+                MenuAndBlocksShown = Control<Control>("usMenu1").Visible && Control<Control>("UsPanelZone1").Visible &&
+                    new[] { "contentBlockDevice", "contentBlockKey", "contentBlockRele", "contentBlockTaktic" }.All(x => Control<Control>(x).Visible);
+            });
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "panel.txt"), dataFile);
+            Panel = Panel.Open(dataFile);
+            WaitConfigurationRead();
+        }
+
+        /// <summary>
+        /// Ждать, пока прочитанная конфигурация не будет построена и очередь не опустеет
+        /// </summary>
+        public void WaitConfigurationRead()
+        {
+            WaitFor(() => StaticData.isReadConfig && StaticData.usbObject.IsConnect && OnUi(() => !Control<ProgressBar>("progressBar1").Visible && !Control<System.Windows.Forms.Panel>("panelSplash").Visible), 120000);
+        }
+
+        public void Dispose()
+        {
+            Form.BeginInvoke(new Action(Form.Close));
+            AnswerMessageBox("Вы действительно хотите закрыть программу?", DialogResult.OK);
+            ui.Join(30000);
+        }
+
+        public T OnUi<T>(Func<T> func)
+        {
+            return (T)Form.Invoke(func);
+        }
+
+        public void OnUi(Action action)
+        {
+            Form.Invoke(action);
+        }
+
+        /// <summary>
+        /// Поле формы (элемент окна) по имени
+        /// </summary>
+        public T Control<T>(string name, object owner = null)
+        {
+            owner = owner ?? Form;
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Вызвать обработчик формы, как его вызывает кнопка, без ожидания (он может открыть окно)
+        /// </summary>
+        public void Click(string handler, object sender = null, object owner = null)
+        {
+            owner = owner ?? Form;
+            MethodInfo method = owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            object[] args = method.GetParameters().Length == 1 ? new[] { sender } : new[] { sender, EventArgs.Empty };
+            Form.BeginInvoke(new Action(() => method.Invoke(owner, args)));
+        }
+
+        public static void WaitFor(Func<bool> condition, int timeout = 60000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeout);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Дождаться открытого окна нужного вида
+        /// </summary>
+        public T WaitForm<T>(Func<T, bool> match = null, int timeout = 60000) where T : Form
+        {
+            T found = null;
+            WaitFor(() => (found = OnUi(() => Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (match == null || match(x))))) != null, timeout);
+            return found;
+        }
+
+        /// <summary>
+        /// Ответить на сообщение с текстом text; возвращает текст сообщения
+        /// </summary>
+        public string AnswerMessageBox(string text, DialogResult answer = DialogResult.OK, int timeout = 60000)
+        {
+            Form box = WaitForm<Form>(x => x.GetType().Name == "MessageBoxForm" && TextOf(x).Contains(text), timeout);
+            string all = OnUi(() => TextOf(box));
+            OnUi(() => { box.DialogResult = answer; });
+            return all;
+        }
+
+        static string TextOf(Control control)
+        {
+            return control.Text + " " + string.Join(" ", control.Controls.Cast<Control>().Select(TextOf)) + " " +
+                string.Join(" ", control.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(control)));
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+}
