@@ -20,9 +20,10 @@ namespace PanelStandIn
 
         const byte Ok = 0x01, Error = 0x02, IdentGet = 0x10, IdentResp = 0x11, ParamGet = 0x12, ParamSet = 0x13,
             ParamResp = 0x14, CodeGet = 0x15, CodeSet = 0x16, CodeClear = 0x17, LogGet = 0x18, LogResp = 0x19,
-            AKP = 0x1E, FlashErase = 0xC8, FlashEraseResp = 0xC9, FlashResp = 0xCA, FlashWrite = 0xCB, FlashRestart = 0xCC;
+            AKP = 0x1E, FlashErase = 0xC8, FlashEraseResp = 0xC9, FlashResp = 0xCA, FlashWrite = 0xCB;
+        public const byte FlashRestart = 0xCC;
         const byte AkpApply = 0x01, AkpAdd = 0x02, AkpAddDev = 0x03, AkpFunc = 0x04, AkpMsr = 0x05, AkpReadB = 0x06,
-            AkpApplyResp = 0x81, AkpMsrResp = 0x85, AkpReadBResp = 0x86;
+            AkpApplyResp = 0x81, AkpMsrResp = 0x85, AkpReadBResp = 0x86, FuncProgrammingBegin = 0x01;
 
         static readonly Dictionary<string, Panel> panels = new Dictionary<string, Panel>();
 
@@ -207,8 +208,14 @@ namespace PanelStandIn
             switch (command)
             {
                 case AkpFunc:
-                    ModeProgramming = true;
-                    return Akp(AkpFunc);
+                    // {1}: begin programming, acknowledged; any other function asks the mode, and
+                    // the panel in programming mode reports it with an AKP FUNC answer
+                    if (args[0] == FuncProgrammingBegin)
+                    {
+                        ModeProgramming = true;
+                        return Report(Ok);
+                    }
+                    return ModeProgramming ? Akp(AkpFunc, args[0]) : Report(Ok);
                 case AkpAdd:
                     // {zone, number}: the device reported last is enrolled under that number
                     if (args[1] != 0 && lastReported != null && lastReported.Kind == 2)

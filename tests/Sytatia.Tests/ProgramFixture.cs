@@ -88,7 +88,8 @@ namespace Sytatia.Tests
         {
             owner = owner ?? Form;
             MethodInfo method = owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            object[] args = method.GetParameters().Length == 1 ? new[] { sender } : new[] { sender, EventArgs.Empty };
+            ParameterInfo[] parameters = method.GetParameters();
+            object[] args = parameters.Length == 1 ? new[] { sender } : new[] { sender, parameters[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null };
             Form.BeginInvoke(new Action(() => method.Invoke(owner, args)));
         }
 
@@ -121,6 +122,54 @@ namespace Sytatia.Tests
             string all = OnUi(() => TextOf(box));
             OnUi(() => { box.DialogResult = answer; });
             return all;
+        }
+
+        /// <summary>
+        /// Ввести в окно выбора файла полный путь и нажать Сохранить/Открыть
+        /// </summary>
+        public void AnswerFileDialog(string path)
+        {
+            Form dialog = WaitForm<Form>(x => x.GetType().FullName.Contains("CommonDialog"));
+            OnUi(() =>
+            {
+                ComboBox name = dialog.Controls.OfType<ComboBox>().First(x => x.GetType() == typeof(ComboBox) && x.DropDownStyle != ComboBoxStyle.DropDownList);
+                name.Text = path;
+                dialog.Controls.OfType<Button>().First(x => x.Text == "Save" || x.Text == "Open").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Выбрать пункт главного меню, как пользователь: открыть меню и нажать пункт
+        /// </summary>
+        public void ClickMenu(EnTypeItemsMenu item)
+        {
+            Control menu = Control<Control>("usMenu1");
+            Click("btMenu_Click", null, menu);
+            Button button = null;
+            WaitFor(() => (button = OnUi(() => menu.Controls.Cast<Control>().SelectMany(x => x.Controls.OfType<Button>()).FirstOrDefault(x => x.Text == item.GetDescription()))) != null);
+            Assert.True(OnUi(() => button.Enabled));
+            Click("Item_Click", button, menu);
+        }
+
+        /// <summary>
+        /// Дождаться конца записи конфигурации: прибор перезапускается, и программа подключается снова
+        /// </summary>
+        public void WaitRestart(int restartCount)
+        {
+            WaitFor(() => Panel.RestartCount > restartCount, 120000);
+            WaitFor(() => !StaticData.usbObject.IsConnect, 10000);
+            WaitFor(() =>
+            {
+                // запись передает и время прибора (программа сообщает об установке времени), и
+                // кончается сообщением об успехе или списком не ответивших устройств
+                OnUi(() =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" &&
+                        new[] { "Дата и время успешно установлены", "Конфигурация успешно загружена", "не ответили" }.Any(TextOf(x).Contains)).ToList())
+                        box.DialogResult = DialogResult.OK;
+                });
+                return StaticData.usbObject.IsConnect && OnUi(() => Control<Button>("btRead").Enabled);
+            });
         }
 
         static string TextOf(Control control)
