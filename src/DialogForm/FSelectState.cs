@@ -19,16 +19,19 @@ namespace Sytatia.DialogForm
             Text = StaticData.NameProgramm;
         }
 
+        /// <summary>
+        /// Окно выбора закрывается, и выбранное окно открывается уже после него
+        /// </summary>
         private void btStartSistem_Click(object sender, EventArgs e)
         {
-            Hide();
-            StateStartSistem?.Invoke();
+            DialogResult = DialogResult.OK;
+            BeginInvoke(new Action(() => StateStartSistem?.Invoke()));
         }
 
         private void btFindFault_Click(object sender, EventArgs e)
         {
-            Hide();
-            StateFindFault?.Invoke();
+            DialogResult = DialogResult.OK;
+            BeginInvoke(new Action(() => StateFindFault?.Invoke()));
         }
     }
 }

@@ -20,12 +20,14 @@ namespace Sytatia.Tests
         public Panel Panel;
         public string IndicatorWithoutPanel;
         public bool MenuAndBlocksShown;
+        int connectionCount;
         readonly Thread ui;
 
         public ProgramFixture()
         {
             string dataFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             Environment.SetEnvironmentVariable("PANEL_STANDIN", dataFile);
+            StaticData.usbObject.Connection += () => connectionCount++;
             ui = new Thread(() =>
             {
                 Form = new Form1();
@@ -154,10 +156,10 @@ namespace Sytatia.Tests
         /// <summary>
         /// Дождаться конца записи конфигурации: прибор перезапускается, и программа подключается снова
         /// </summary>
-        public void WaitRestart(int restartCount)
+        public void WaitRestart(int restartCount, Form dialog = null)
         {
             WaitFor(() => Panel.RestartCount > restartCount, 120000);
-            WaitFor(() => !StaticData.usbObject.IsConnect, 10000);
+            int connections = connectionCount;
             WaitFor(() =>
             {
                 // запись передает и время прибора (программа сообщает об установке времени), и
@@ -168,7 +170,10 @@ namespace Sytatia.Tests
                         new[] { "Дата и время успешно установлены", "Конфигурация успешно загружена", "не ответили" }.Any(TextOf(x).Contains)).ToList())
                         box.DialogResult = DialogResult.OK;
                 });
-                return StaticData.usbObject.IsConnect && OnUi(() => Control<Button>("btRead").Enabled);
+                // окно, из которого начата запись, закрывается, когда прибор снова на связи
+                if (connectionCount > connections && dialog != null)
+                    OnUi(dialog.Close);
+                return connectionCount > connections && StaticData.usbObject.IsConnect && OnUi(() => Control<Button>("btRead").Enabled);
             });
         }
 

@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LibraryVMV.Classes;
+using PelreNor.DialogForm;
+using PelreNor.UserControls.Journal;
+using Sytatia.DialogForm;
+using Sytatia.FormIntegrated;
+using Sytatia.MyControls.State;
+using Xunit;
+
+namespace Sytatia.Tests
+{
+    /// <summary>
+    /// The dialogs of the main window: journal, line measurement, fault search, firmware, RS485.
+    /// </summary>
+    [Collection("Program")]
+    public class DialogTests
+    {
+        readonly ProgramFixture program;
+
+        public DialogTests(ProgramFixture program)
+        {
+            this.program = program;
+            program.WaitConfigurationRead();
+            // два адресных устройства в конфигурации: №1 и №2
+            program.OnUi(() =>
+            {
+                foreach (Device device in StaticData.Pribor.Devices)
+                {
+                    device.DeleteDevice(false);
+                    device.isDelete = false;
+                }
+                foreach (Device device in StaticData.Pribor.Devices.Take(2))
+                {
+                    device.Type = device.NumberDevice == 1 ? Device.EnTypeDevice.IP_D : Device.EnTypeDevice.IO_MK;
+                    device.NumberZone = device.NumberDevice;
+                    device.SerNumber = new byte[] { 0x0A, 0x0B, 0x0C, (byte)device.NumberDevice };
+                }
+            });
+        }
+
+        T Open<T>(string handler, string button) where T : Form
+        {
+            program.Click(handler, program.Control<Button>(button));
+            return program.WaitForm<T>();
+        }
+
+        /// <summary>
+        /// Выбор состояния прибора: измерение линий или поиск неисправностей
+        /// </summary>
+        T OpenState<T>(string choice) where T : Form
+        {
+            FSelectState select = Open<FSelectState>("btState_Click", "btState");
+            program.Click(choice, null, select);
+            return program.WaitForm<T>();
+        }
+
+        void SaveTo(string folder, string name, bool txt)
+        {
+            SelectTypeFile dialog = program.WaitForm<SelectTypeFile>();
+            program.OnUi(() =>
+            {
+                dialog.Path = folder;
+                dialog.NameFile = name;
+                program.Control<RadioButton>(txt ? "rbTXT" : "rbCSV", dialog).Checked = true;
+                program.Control<Button>("btOk", dialog).PerformClick();
+            });
+            program.AnswerMessageBox("Журнал успешно сохранен");
+        }
+
+        [Fact]
+        public void JournalLoadsFiltersAndSavesTheVisibleRecords()
+        {
+            FJournal journal = Open<FJournal>("btJournal_Click", "btJournal");
+            JournalBlock block = program.Control<JournalBlock>("journalBlock1", journal);
+            ProgramFixture.WaitFor(() => program.OnUi(() => block.GetListVisibleItems().Count) == 3);
+            Assert.Equal(2, program.OnUi(() => program.Control<ListView>("lvZone", journal).Items.Count));
+            Assert.Equal(2, program.OnUi(() => program.Control<ListView>("lvDevices", journal).Items.Count));
+
+            program.OnUi(() => program.Control<CheckBox>("chbAlarm", journal).Checked = false);
+            program.Click("chbTypeEvent_CheckedChanged", null, journal);
+            ProgramFixture.WaitFor(() => program.OnUi(() => block.GetListVisibleItems().Count) == 2);
+            program.OnUi(() => program.Control<ListView>("lvDevices", journal).Items[0].Checked = false);
+            Assert.Equal(new[] { 3 }, program.OnUi(() => block.GetListVisibleItems().Select(x => x.Number).ToArray()));
+
+            string folder = Path.GetTempPath().TrimEnd('/');
+            string name = Guid.NewGuid().ToString();
+            program.Click("btSaveToFile_Click", null, journal);
+            SaveTo(folder, name, false);
+            string[] lines = File.ReadAllLines(Path.Combine(folder, name + ".csv"), System.Text.Encoding.GetEncoding(1251));
+            Assert.Equal(2, lines.Length);
+            Assert.Contains("Неисправность. Ключ №3", lines[1]);
+            program.OnUi(journal.Close);
+        }
+
+        [Fact]
+        public void LineMeasurementShowsEachDeviceAndStopsByItself()
+        {
+            FStatePusk measurement = OpenState<FStatePusk>("btStartSistem_Click");
+            program.Click("btStart_Click", null, measurement);
+
+            ProgramFixture.WaitFor(() => program.OnUi(() => program.Control<Label>("labInfo", measurement).Text) == "Измерения закончены.");
+            UsItemPusk first = program.OnUi(() => measurement.GetListItemsPusk().Single(x => x.CurrentDevice.NumberDevice == 1));
+            Assert.Equal("12 В.; 50 Ом.; ", program.OnUi(() => first.TextLine1));
+            Assert.Equal("8 В.; 150 Ом.; ", program.OnUi(() => first.TextLine2));
+
+            string folder = Path.GetTempPath().TrimEnd('/');
+            string name = Guid.NewGuid().ToString();
+            program.Click("btSaveToFile_Click", null, measurement);
+            SaveTo(folder, name, true);
+            Assert.Equal(3, File.ReadAllLines(Path.Combine(folder, name + ".txt")).Length);
+            program.Click("btClose_Click", null, measurement);
+        }
+
+        [Fact]
+        public void FaultSearchMarksTheDeviceThatAnswersError()
+        {
+            FState search = OpenState<FState>("btFindFault_Click");
+            program.Click("btStart_Click", null, search);
+
+            ProgramFixture.WaitFor(() => program.OnUi(() => program.Control<Label>("labInfo", search).Text) == "Опрос закончен.");
+            UsListState list = program.Control<UsListState>("usListState1", search);
+            string[] states = program.OnUi(() => list.GetListReadDevice().Select(x => program.Control<Label>("labInfo", x).Text).ToArray());
+            Assert.Equal("Неисправность (код 5)", states[0]);
+            Assert.Equal("Н/Д", states[1]);
+            program.OnUi(search.Close);
+        }
+
+        [Fact]
+        public void FirmwareIsWrittenIntoThePanel()
+        {
+            int restarts = program.Panel.RestartCount;
+            byte[] firmware = Enumerable.Range(0, 300).Select(x => (byte)(x * 7)).ToArray();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
+            File.WriteAllBytes(file, firmware);
+            WriteSoft dialog = Open<WriteSoft>("btWriteSoft_Click", "btWriteSoft");
+            program.OnUi(() => program.Control<TextBox>("tbFile", dialog).Text = file);
+
+            program.Click("btWrite_Click", null, dialog);
+
+            program.WaitRestart(restarts, dialog);
+            Assert.Equal(firmware, program.Panel.Firmware.Values.SelectMany(x => x).ToArray());
+        }
+
+        [Fact]
+        public void Rs485SettingsReachThePanelWithTheNextWrite()
+        {
+            int restarts = program.Panel.RestartCount;
+            SettRS485 settings = Open<SettRS485>("btRS485_Click", "btRS485");
+            program.OnUi(() =>
+            {
+                program.Control<CheckBox>("chbCrypto", settings).Checked = true;
+                program.Control<NumericUpDown>("nudMaxLengthTransaction", settings).Value = 20;
+                program.Control<NumericUpDown>("nudTimeBorderFaultBlock", settings).Value = 40;
+                program.Control<NumericUpDown>("nudRepeatSendFaultBlock", settings).Value = 7;
+                program.Control<NumericUpDown>("nudAddressLinePult", settings).Value = 3;
+            });
+            program.Click("btOk_Click", null, settings);
+            ProgramFixture.WaitFor(() => !program.OnUi(() => settings.Visible));
+
+            program.Click("btWrite_Click", program.Control<Button>("btWrite"));
+
+            program.WaitRestart(restarts);
+            Assert.Equal(new byte[] { 1, 20, 40, 7 }, program.Panel.Block(51).Skip(1).Take(4).ToArray());
+            Assert.Equal(3, program.Panel.Block(111)[0]);
+        }
+    }
+}
