@@ -1,0 +1,208 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using LibraryVMV.Classes;
+using Sytatia.MyControls;
+using Sytatia.MyControls.DeviceList;
+using Sytatia.MyControls.KeyList;
+using Sytatia.MyControls.PanelZone;
+using Sytatia.MyControls.TakticaPanel;
+using Xunit;
+
+namespace Sytatia.Tests
+{
+    /// <summary>
+    /// Editing the configuration with the content blocks, enrolling what the stand-in has on its line.
+    /// </summary>
+    [Collection("Program")]
+    public class EditingTests
+    {
+        readonly ProgramFixture program;
+
+        public EditingTests(ProgramFixture program)
+        {
+            this.program = program;
+            program.WaitConfigurationRead();
+            program.OnUi(() =>
+            {
+                foreach (Device device in StaticData.Pribor.Devices)
+                {
+                    device.DeleteDevice(false);
+                    device.isDelete = false;
+                }
+                foreach (Key key in StaticData.Pribor.Keys)
+                    key.DeleteKey();
+            });
+        }
+
+        /// <summary>
+        /// Щелчок по зоне на канве зон
+        /// </summary>
+        void ClickZone(int number)
+        {
+            UsPanelZone zones = program.Control<UsPanelZone>("UsPanelZone1");
+            UsPanelZoneItem item = program.OnUi(() => zones.Controls.OfType<UsPanelZoneItem>().First(x => x.CurrentZone.Number == number));
+            program.Click("PanelZone1_ClickItem", item);
+            program.OnUi(() => { });
+        }
+
+        /// <summary>
+        /// Кнопка блока (btAdd, btMove, btDel, btOk, btCancel)
+        /// </summary>
+        void ClickBlock(string block, string button)
+        {
+            program.Click(button + "_Click", null, program.Control<ContentBlock>(block));
+            program.OnUi(() => { });
+        }
+
+        /// <summary>
+        /// Добавление: Add, затем ожидание того, что прибор сообщил. Form1 может потерять свой
+        /// CodeClear, если поток USB в тот же миг очищает очередь режима редактирования; тогда
+        /// пользователь нажимает Отмена и Add еще раз.
+        /// </summary>
+        void Enrol(string block, Func<bool> enrolled, Action afterAdd = null)
+        {
+            for (int attempt = 0; ; attempt++)
+            {
+                ClickBlock(block, "btAdd");
+                afterAdd?.Invoke();
+                try
+                {
+                    ProgramFixture.WaitFor(enrolled, 15000);
+                    return;
+                }
+                catch (Exception) when (attempt == 0)
+                {
+                    ClickBlock(block, "btCancel");
+                }
+            }
+        }
+
+        void WaitQueueEmpty()
+        {
+            ProgramFixture.WaitFor(() => StaticData.usbObject.CountPacketToList() <= 1);
+        }
+
+        [Fact]
+        public void DeviceIsEnrolledIntoTheZoneAndWrongDevicesAreRefused()
+        {
+            ClickZone(3);
+            Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Any(x => x.SerNumber.SequenceEqual(new byte[] { 0x0A, 0x0B, 0x0C, 0x01 })));
+
+            program.AnswerMessageBox("В охранную зону можно поместить только охранные устройства");
+            program.AnswerMessageBox("Оповещатели необходимо добавлять только в зону оповещения");
+            Device added = StaticData.Pribor.Devices.First(x => x.SerNumber.SequenceEqual(new byte[] { 0x0A, 0x0B, 0x0C, 0x01 }));
+            UsItemDeviceList item = program.OnUi(() => program.Control<UsDeviceList>("usDeviceList1").GetVisibleItems().Single());
+            program.OnUi(() => program.Control<TextBox>("tbDescription", item).Text = "Дымовой");
+            ClickBlock("contentBlockDevice", "btOk");
+
+            Assert.Equal(3, added.NumberZone);
+            Assert.Equal(Device.EnTypeDevice.IP_D, added.Type);
+            Assert.Equal("Дымовой", added.Description);
+            Assert.Equal(1, StaticData.Pribor.GetDeviceNoDelete().Count);
+        }
+
+        [Fact]
+        public void SelectedDevicesAreMovedAndDeleted()
+        {
+            program.OnUi(() =>
+            {
+                Device device = StaticData.Pribor.Devices[0];
+                device.Type = Device.EnTypeDevice.IO_MK;
+                device.NumberZone = 2;
+                device.SerNumber = new byte[] { 1, 2, 3, 4 };
+                program.Control<UsDeviceList>("usDeviceList1").UpdateAllItems(false);
+            });
+            ClickZone(2);
+            UsItemDeviceList item = program.OnUi(() => program.Control<UsDeviceList>("usDeviceList1").GetVisibleItems().Single());
+            program.Click("UsItemDeviceList_Click", null, item);
+
+            ClickBlock("contentBlockDevice", "btMove");
+            ClickZone(4);
+            ClickBlock("contentBlockDevice", "btOk");
+            Assert.Equal(4, StaticData.Pribor.Devices[0].NumberZone);
+
+            ClickZone(4);
+            program.Click("UsItemDeviceList_Click", null, item);
+            ClickBlock("contentBlockDevice", "btDel");
+            ClickBlock("contentBlockDevice", "btOk");
+            Assert.True(StaticData.Pribor.Devices[0].IsDelete());
+        }
+
+        [Fact]
+        public void KeyIsEnrolledWithTheSelectedZones()
+        {
+            ClickZone(1);
+            Enrol("contentBlockKey", () => StaticData.Pribor.Keys.Any(x => !x.IsDelete()), () => ClickZone(2));
+            WaitQueueEmpty();
+            UsItemKeyList item = program.OnUi(() => program.Control<UsKeyList>("usKeyList1").GetVisibleItems().Single());
+            program.OnUi(() => program.Control<TextBox>("tbDescription", item).Text = "Ключ охраны");
+            ClickBlock("contentBlockKey", "btOk");
+
+            Key key = StaticData.Pribor.Keys.Single(x => !x.IsDelete());
+            Assert.Equal(new byte[] { 0xA1, 0xB2, 0xC3, 0xD4, 0xE5, 0xF6 }, key.Identificator);
+            Assert.True(key.IsZoneToKey(1));
+            Assert.True(key.IsZoneToKey(2));
+            Assert.False(key.IsZoneToKey(3));
+            Assert.Equal("Ключ охраны", key.Description);
+        }
+
+        [Fact]
+        public void ExtensionBlockIsEnrolled()
+        {
+            Enrol("contentBlockRele", () => StaticData.Pribor.Blocks.Any(x => x.Identificator.SequenceEqual(new byte[] { 0x0B, 0x0C, 0x0D, 0x01 })));
+            WaitQueueEmpty();
+            ClickBlock("contentBlockRele", "btOk");
+
+            BlockExtension block = StaticData.Pribor.Blocks.Single(x => x.Identificator.SequenceEqual(new byte[] { 0x0B, 0x0C, 0x0D, 0x01 }));
+            Assert.Equal(BlockExtension.EnTypeBlockExtension.BlockRele, block.Type);
+            Assert.Contains(StaticData.Pribor.ChannelConnection, x => x.NumberModule == block.Address);
+        }
+
+        [Fact]
+        public void ZoneTacticIsStoredOnOkAndRestoredOnCancel()
+        {
+            ClickZone(5);
+            UsTakticaPanel panel = program.Control<UsTakticaPanel>("UsTakticaPanel1");
+            ClickBlock("contentBlockTaktic", "btMove");
+            program.OnUi(() =>
+            {
+                program.Control<CheckBox>("chbAutoTake", panel).Checked = true;
+                program.Control<NumericUpDown>("nudDelayOut", panel).Value = 30;
+            });
+            ClickBlock("contentBlockTaktic", "btOk");
+            Zone zone = StaticData.Pribor.Zones[4];
+            Assert.True(zone.AutoTake);
+            Assert.Equal(30, zone.DelayOut);
+
+            ClickBlock("contentBlockTaktic", "btMove");
+            program.OnUi(() => program.Control<NumericUpDown>("nudDelayOut", panel).Value = 99);
+            ClickBlock("contentBlockTaktic", "btCancel");
+            Assert.Equal(30, zone.DelayOut);
+            Assert.Equal(30, program.OnUi(() => program.Control<NumericUpDown>("nudDelayOut", panel).Value));
+        }
+
+        [Fact]
+        public void ZoneClickFiltersTheListsAndAllZonesCanBeSelected()
+        {
+            program.OnUi(() =>
+            {
+                StaticData.Pribor.Devices[0].Type = Device.EnTypeDevice.IP_D;
+                StaticData.Pribor.Devices[0].NumberZone = 6;
+                StaticData.Pribor.Devices[1].Type = Device.EnTypeDevice.IP_D;
+                StaticData.Pribor.Devices[1].NumberZone = 7;
+                program.Control<UsDeviceList>("usDeviceList1").UpdateAllItems(false);
+            });
+            UsDeviceList list = program.Control<UsDeviceList>("usDeviceList1");
+
+            ClickZone(7);
+            Assert.Equal(new[] { 2 }, program.OnUi(() => list.GetVisibleItems().Select(x => x.CurrentDevice.NumberDevice).ToArray()));
+
+            program.Click("llSelectAllZone_LinkClicked", null);
+            UsPanelZone zones = program.Control<UsPanelZone>("UsPanelZone1");
+            Assert.Equal(program.OnUi(() => zones.Controls.OfType<UsPanelZoneItem>().Count()), program.OnUi(() => zones.GetSelectListZone().Count));
+            program.Click("llClearZone_LinkClicked", null);
+            Assert.Equal(new[] { 1 }, program.OnUi(() => zones.GetSelectListZone().Select(x => x.Number).ToArray()));
+        }
+    }
+}
