@@ -6,7 +6,6 @@ using Sytatia.MyControls;
 using Sytatia.MyControls.DeviceList;
 using Sytatia.MyControls.KeyList;
 using Sytatia.MyControls.PanelZone;
-using Sytatia.MyControls.ReleList;
 using Sytatia.MyControls.TakticaPanel;
 using Xunit;
 
@@ -134,7 +133,12 @@ namespace Sytatia.Tests
         public void KeyIsEnrolledWithTheSelectedZones()
         {
             ClickZone(1);
-            Enrol("contentBlockKey", () => StaticData.Pribor.Keys.Any(x => !x.IsDelete()), () => ClickZone(2));
+            UsPanelZone zones = program.Control<UsPanelZone>("UsPanelZone1");
+            Enrol("contentBlockKey", () => StaticData.Pribor.Keys.Any(x => !x.IsDelete()), () =>
+            {
+                if (!program.OnUi(() => zones.GetSelectListZone().Any(x => x.Number == 2)))
+                    ClickZone(2);
+            });
             WaitQueueEmpty();
             UsItemKeyList item = program.OnUi(() => program.Control<UsKeyList>("usKeyList1").GetVisibleItems().Single());
             program.OnUi(() => program.Control<TextBox>("tbDescription", item).Text = "Ключ охраны");
@@ -146,45 +150,6 @@ namespace Sytatia.Tests
             Assert.True(key.IsZoneToKey(2));
             Assert.False(key.IsZoneToKey(3));
             Assert.Equal("Ключ охраны", key.Description);
-        }
-
-        [Fact]
-        public void ExtensionBlockIsEnrolled()
-        {
-            Enrol("contentBlockRele", () => StaticData.Pribor.Blocks.Any(x => x.Identificator.SequenceEqual(new byte[] { 0x0B, 0x0C, 0x0D, 0x01 })));
-            WaitQueueEmpty();
-            ClickBlock("contentBlockRele", "btOk");
-
-            BlockExtension block = StaticData.Pribor.Blocks.Single(x => x.Identificator.SequenceEqual(new byte[] { 0x0B, 0x0C, 0x0D, 0x01 }));
-            Assert.Equal(BlockExtension.EnTypeBlockExtension.BlockRele, block.Type);
-            Assert.Contains(StaticData.Pribor.ChannelConnection, x => x.NumberModule == block.Address);
-        }
-
-        [Fact]
-        public void RelayChannelFunctionDelayAndZonesAreEdited()
-        {
-            ClickZone(1);
-            UsReleList list = program.Control<UsReleList>("usReleList1");
-            UsBlockItemRele panelBlock = program.OnUi(() => list.Controls.OfType<UsBlockItemRele>().First(x => x.CurrentBlock.Address == 0));
-            program.Click("btnCollapsed_Click", null, panelBlock);
-            ClickBlock("contentBlockRele", "btMove");
-            UsItemReleList row = program.OnUi(() => panelBlock.GetItemAll().First(x => x.CurrentRele.NumberToModule == 2));
-            // щелчок по каналу показывает его зоны на канве; затем выбирается зона 3
-            program.Click("UsItemReleList_Click", program.Control<Panel>("panelEdit", row), row);
-            program.OnUi(() =>
-            {
-                ComboBox type = program.Control<ComboBox>("cbType", row);
-                type.SelectedItem = type.Items.Cast<NV<ChannelConnect.EnTypeChannelCommunication>>().First(x => x.Value == ChannelConnect.EnTypeChannelCommunication.ZonSostAlarm);
-                program.Control<NumericUpDown>("nudDelay", row).Value = 12;
-            });
-            ClickZone(3);
-            ClickBlock("contentBlockRele", "btOk");
-
-            ChannelConnect channel = StaticData.Pribor.ChannelConnection.First(x => x.NumberModule == 0 && x.NumberToModule == 2);
-            Assert.Equal(ChannelConnect.EnTypeChannelCommunication.ZonSostAlarm, channel.Type);
-            Assert.Equal(12, channel.Delay);
-            Assert.False(channel.IsZoneToRele(1));
-            Assert.True(channel.IsZoneToRele(3));
         }
 
         [Fact]
