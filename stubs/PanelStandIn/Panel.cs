@@ -62,6 +62,7 @@ namespace PanelStandIn
         readonly Dictionary<(int, int), byte[]> measures = new Dictionary<(int, int), byte[]>();
         readonly Dictionary<(int, int), byte> parameters = new Dictionary<(int, int), byte>();
         readonly List<byte[]> journal = new List<byte[]>();
+        readonly Dictionary<int, byte[]> extensions = new Dictionary<int, byte[]>();
         HashSet<LineEntry> reported;
         LineEntry lastReported;
 
@@ -88,6 +89,9 @@ namespace PanelStandIn
                     case "device":
                     case "block":
                         Line.Add(new LineEntry { Kind = w[0] == "device" ? 2 : 3, Id = Hex(w, 1, 4), Type = Value(w, "type"), SubType = Value(w, "subtype"), Number = Value(w, "number") });
+                        break;
+                    case "extension":
+                        extensions[Value(w, "address")] = Hex(w, 1, 4);
                         break;
                     case "msr":
                         measures[(int.Parse(w[1]), int.Parse(w[2]))] = new[] { byte.Parse(w[3]), byte.Parse(w[4]) };
@@ -222,6 +226,12 @@ namespace PanelStandIn
                         lastReported.Number = args[1];
                     return Report(Ok);
                 case AkpAddDev:
+                    // {address}: the panel extension at that address, or else the block reported
+                    // last, is enrolled there, and the panel keeps its record (type, address,
+                    // flags, subtype, id) at address + 60
+                    byte[] record = extensions.TryGetValue(args[0], out byte[] id) ? new byte[] { 2, args[0], 0, 0 }.Concat(id).ToArray()
+                        : lastReported?.Kind == 3 ? new byte[] { (byte)lastReported.Type, args[0], 0, (byte)lastReported.SubType }.Concat(lastReported.Id).ToArray() : null;
+                    record?.CopyTo(Block(args[0] + 60), 0);
                     return Report(Ok);
                 case AkpApply:
                     return Line.Any(x => x.Kind == 2 && x.Number == args[0] && x.Number != 0) ? Akp(AkpApplyResp, args[0]) : Report(Error);

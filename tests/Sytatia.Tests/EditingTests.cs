@@ -6,6 +6,7 @@ using Sytatia.MyControls;
 using Sytatia.MyControls.DeviceList;
 using Sytatia.MyControls.KeyList;
 using Sytatia.MyControls.PanelZone;
+using Sytatia.MyControls.ReleList;
 using Sytatia.MyControls.TakticaPanel;
 using Xunit;
 
@@ -150,6 +151,85 @@ namespace Sytatia.Tests
             Assert.True(key.IsZoneToKey(2));
             Assert.False(key.IsZoneToKey(3));
             Assert.Equal("Ключ охраны", key.Description);
+        }
+
+        [Fact]
+        public void ExtensionBlockIsEnrolledAndWritten()
+        {
+            byte[] id = { 0x0B, 0x0C, 0x0D, 0x01 };
+            Enrol("contentBlockRele", () => StaticData.Pribor.Blocks.Any(x => x.Identificator.SequenceEqual(id)));
+            WaitQueueEmpty();
+            ClickBlock("contentBlockRele", "btOk");
+
+            BlockExtension block = StaticData.Pribor.Blocks.Single(x => x.Identificator.SequenceEqual(id));
+            Assert.Equal(BlockExtension.EnTypeBlockExtension.BlockRele, block.Type);
+            Assert.Equal(4, StaticData.Pribor.ChannelConnection.Count(x => x.NumberModule == block.Address && !x.IsDelete()));
+
+            // запись передает блок в прибор вместе со всей конфигурацией
+            int restarts = program.Panel.RestartCount;
+            Array.Clear(program.Panel.Block(block.Address + 60), 0, 58);
+            program.Click("btWrite_Click", program.Control<Button>("btWrite"));
+            program.WaitRestart(restarts);
+            Assert.Equal(new byte[] { 9, (byte)block.Address, 0, 10, 0x0B, 0x0C, 0x0D, 0x01 }, program.Panel.Block(block.Address + 60).Take(8).ToArray());
+        }
+
+        [Fact]
+        public void PanelExtension41IsAdded()
+        {
+            program.Click("btDkp41_Click", program.Control<Button>("btDkp41"));
+
+            ProgramFixture.WaitFor(() => StaticData.Pribor.Blocks.Any(x => x.Address == 41 && !x.IsDelete()));
+            BlockExtension block = StaticData.Pribor.Blocks.Single(x => x.Address == 41);
+            Assert.Equal(BlockExtension.EnTypeBlockExtension.PanelExtension, block.Type);
+            Assert.Equal(new byte[] { 0x0D, 0x0E, 0x0F, 0x41 }, block.Identificator);
+            ProgramFixture.WaitFor(() => !program.OnUi(() => program.Control<Button>("btDkp41").Enabled));
+        }
+
+        [Fact]
+        public void SelectedBlockIsDeletedWithItsChannels()
+        {
+            BlockExtension block = StaticData.Pribor.Blocks.Single(x => x.Address == 49);
+            program.OnUi(() =>
+            {
+                block.Identificator = new byte[] { 4, 9, 4, 9 };
+                block.SetTypeBlock(BlockExtension.EnTypeBlockExtension.BlockRele, StaticData.Pribor.ChannelConnection);
+                program.Control<UsReleList>("usReleList1").DrawForm(StaticData.Pribor.Blocks, StaticData.Pribor.ChannelConnection);
+            });
+            UsBlockItemRele item = program.OnUi(() => program.Control<UsReleList>("usReleList1").Controls.OfType<UsBlockItemRele>().Single(x => x.CurrentBlock == block));
+            program.Click("UsBlockItemRele_Click", null, item);
+            ClickBlock("contentBlockRele", "btDel");
+            ClickBlock("contentBlockRele", "btOk");
+
+            Assert.True(block.IsDelete());
+            Assert.DoesNotContain(StaticData.Pribor.ChannelConnection, x => x.NumberModule == 49 && !x.IsDelete());
+            Assert.Equal(BlockExtension.EnTypeBlockExtension.BlockRele, StaticData.Pribor.Blocks.Single(x => x.Address == 0).Type);
+        }
+
+        [Fact]
+        public void RelayChannelFunctionDelayAndZonesAreEdited()
+        {
+            ClickZone(1);
+            UsReleList list = program.Control<UsReleList>("usReleList1");
+            UsBlockItemRele panelBlock = program.OnUi(() => list.Controls.OfType<UsBlockItemRele>().First(x => x.CurrentBlock.Address == 0));
+            program.Click("btnCollapsed_Click", null, panelBlock);
+            ClickBlock("contentBlockRele", "btMove");
+            UsItemReleList row = program.OnUi(() => panelBlock.GetItemAll().First(x => x.CurrentRele.NumberToModule == 2));
+            // щелчок по каналу показывает его зоны на канве; затем выбирается зона 3
+            program.Click("UsItemReleList_Click", program.Control<Panel>("panelEdit", row), row);
+            program.OnUi(() =>
+            {
+                ComboBox type = program.Control<ComboBox>("cbType", row);
+                type.SelectedItem = type.Items.Cast<NV<ChannelConnect.EnTypeChannelCommunication>>().First(x => x.Value == ChannelConnect.EnTypeChannelCommunication.ZonSostAlarm);
+                program.Control<NumericUpDown>("nudDelay", row).Value = 12;
+            });
+            ClickZone(3);
+            ClickBlock("contentBlockRele", "btOk");
+
+            ChannelConnect channel = StaticData.Pribor.ChannelConnection.First(x => x.NumberModule == 0 && x.NumberToModule == 2);
+            Assert.Equal(ChannelConnect.EnTypeChannelCommunication.ZonSostAlarm, channel.Type);
+            Assert.Equal(12, channel.Delay);
+            Assert.False(channel.IsZoneToRele(1));
+            Assert.True(channel.IsZoneToRele(3));
         }
 
         [Fact]
