@@ -153,6 +153,53 @@ namespace Sytatia.Tests
             Assert.Equal("Ключ охраны", key.Description);
         }
 
+        /// <summary>
+        /// Ключ в зоне 1, выбранный в списке ключей этой зоны
+        /// </summary>
+        Key SelectKeyInZone1()
+        {
+            Key key = StaticData.Pribor.Keys[0];
+            program.OnUi(() =>
+            {
+                key.Identificator = new byte[] { 1, 2, 3, 4, 5, 6 };
+                key.MaskZone[0] = 1;
+            });
+            ClickZone(1);
+            UsItemKeyList item = program.OnUi(() => program.Control<UsKeyList>("usKeyList1").GetVisibleItems().Single());
+            program.Click("UsItemKeyList_Click", null, item);
+            return key;
+        }
+
+        [Fact]
+        public void KeyIsMovedToOtherZonesButNotIntoTheNotificationZone()
+        {
+            Key key = SelectKeyInZone1();
+            ClickBlock("contentBlockKey", "btMove");
+            ClickZone(1);
+            ClickZone(3);
+            ClickBlock("contentBlockKey", "btOk");
+            Assert.False(key.IsZoneToKey(1));
+            Assert.True(key.IsZoneToKey(3));
+
+            ClickZone(3);
+            program.Click("UsItemKeyList_Click", null, program.OnUi(() => program.Control<UsKeyList>("usKeyList1").GetVisibleItems().Single()));
+            ClickBlock("contentBlockKey", "btMove");
+            ClickZone(StaticData.ZoneNotificationNumber);
+            ClickBlock("contentBlockKey", "btOk");
+            program.AnswerMessageBox("Добавление ключей в зону оповещения запрещено");
+            Assert.False(key.IsZoneToKey(StaticData.ZoneNotificationNumber));
+            Assert.True(key.IsZoneToKey(3));
+        }
+
+        [Fact]
+        public void SelectedKeyIsDeleted()
+        {
+            Key key = SelectKeyInZone1();
+            ClickBlock("contentBlockKey", "btDel");
+            ClickBlock("contentBlockKey", "btOk");
+            Assert.True(key.IsDelete());
+        }
+
         [Fact]
         public void ExtensionBlockIsEnrolledAndWritten()
         {
@@ -206,12 +253,12 @@ namespace Sytatia.Tests
         }
 
         [Fact]
-        public void RelayChannelFunctionDelayAndZonesAreEdited()
+        public void RelayChannelFunctionTimesAndZonesAreEdited()
         {
             ClickZone(1);
             UsReleList list = program.Control<UsReleList>("usReleList1");
             UsBlockItemRele panelBlock = program.OnUi(() => list.Controls.OfType<UsBlockItemRele>().First(x => x.CurrentBlock.Address == 0));
-            program.Click("btnCollapsed_Click", null, panelBlock);
+            program.Click("UsBlockItemRele_Click", null, panelBlock);
             ClickBlock("contentBlockRele", "btMove");
             UsItemReleList row = program.OnUi(() => panelBlock.GetItemAll().First(x => x.CurrentRele.NumberToModule == 2));
             // щелчок по каналу показывает его зоны на канве; затем выбирается зона 3
@@ -221,6 +268,7 @@ namespace Sytatia.Tests
                 ComboBox type = program.Control<ComboBox>("cbType", row);
                 type.SelectedItem = type.Items.Cast<NV<ChannelConnect.EnTypeChannelCommunication>>().First(x => x.Value == ChannelConnect.EnTypeChannelCommunication.ZonSostAlarm);
                 program.Control<NumericUpDown>("nudDelay", row).Value = 12;
+                program.Control<NumericUpDown>("nudTimeWork", row).Value = 30;
             });
             ClickZone(3);
             ClickBlock("contentBlockRele", "btOk");
@@ -228,6 +276,7 @@ namespace Sytatia.Tests
             ChannelConnect channel = StaticData.Pribor.ChannelConnection.First(x => x.NumberModule == 0 && x.NumberToModule == 2);
             Assert.Equal(ChannelConnect.EnTypeChannelCommunication.ZonSostAlarm, channel.Type);
             Assert.Equal(12, channel.Delay);
+            Assert.Equal(30, channel.TimeWork);
             Assert.False(channel.IsZoneToRele(1));
             Assert.True(channel.IsZoneToRele(3));
         }
@@ -270,6 +319,12 @@ namespace Sytatia.Tests
 
             ClickZone(7);
             Assert.Equal(new[] { 2 }, program.OnUi(() => list.GetVisibleItems().Select(x => x.CurrentDevice.NumberDevice).ToArray()));
+            // кнопка "Зона"/"Все" показывает устройства всех зон
+            ClickBlock("contentBlockDevice", "btFilter");
+            int[] all = program.OnUi(() => list.GetVisibleItems().Select(x => x.CurrentDevice.NumberDevice).ToArray());
+            ClickBlock("contentBlockDevice", "btFilter");
+            Assert.Contains(1, all);
+            Assert.Contains(2, all);
 
             program.Click("llSelectAllZone_LinkClicked", null);
             UsPanelZone zones = program.Control<UsPanelZone>("UsPanelZone1");
