@@ -152,6 +152,18 @@ namespace PanelStandIn
             return block;
         }
 
+        /// <summary>
+        /// The enrolment session still has entries on the line to report.
+        /// </summary>
+        public bool Reporting
+        {
+            get
+            {
+                lock (this)
+                    return reported != null && Line.Any(x => !reported.Contains(x));
+            }
+        }
+
         public byte[] Answer(byte[] report)
         {
             lock (this)

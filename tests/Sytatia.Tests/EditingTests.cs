@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using LibraryVMV.Classes;
 using Sytatia.MyControls;
@@ -70,6 +71,11 @@ namespace Sytatia.Tests
                 try
                 {
                     ProgramFixture.WaitFor(enrolled, 15000);
+                    // прибор сообщает и остальное, что есть на линии (список блоков при этом
+                    // перерисовывается); дождаться, пока эти сообщения дойдут до окна
+                    ProgramFixture.WaitFor(() => !program.Panel.Reporting);
+                    Thread.Sleep(500);
+                    program.OnUi(() => { });
                     return;
                 }
                 catch (Exception) when (attempt == 0)
