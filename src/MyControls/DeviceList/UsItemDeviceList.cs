@@ -14,7 +14,7 @@ using Sytatia;
 
 namespace Sytatia.MyControls.DeviceList
 {
-    public partial class UsItemDeviceList : UserControl
+    public partial class UsItemDeviceList : UserControl, IItemList
     {
         /// <summary>
         /// ClickItem passes the row itself, so one handler can serve every row in the list.

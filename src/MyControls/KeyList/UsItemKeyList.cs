@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Sytatia.MyControls.KeyList
 {
-    public partial class UsItemKeyList : UserControl
+    public partial class UsItemKeyList : UserControl, IItemList
     {
         public delegate void ClickItemD(UsItemKeyList sender);
         public event ClickItemD ClickItem;
