@@ -110,6 +110,34 @@ namespace Sytatia.Tests
         }
 
         [Fact]
+        public void SecureAndNotificationZonesRefuseOtherDevices()
+        {
+            byte[] secure = { 0x0A, 0x0B, 0x0C, 0x02 }, notification = { 0x0A, 0x0B, 0x0C, 0x03 };
+            program.OnUi(() =>
+            {
+                Device device = StaticData.Pribor.Devices[0];
+                device.Type = Device.EnTypeDevice.IO_MK;
+                device.NumberZone = 4;
+                device.SerNumber = new byte[] { 1, 2, 3, 4 };
+            });
+            ClickZone(4);
+            Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Any(x => x.SerNumber.SequenceEqual(secure)));
+            program.AnswerMessageBox("В пожарную зону можно поместить только пожарные устройства");
+            program.AnswerMessageBox("Оповещатели необходимо добавлять только в зону оповещения");
+            Assert.Equal(4, StaticData.Pribor.Devices.Single(x => x.SerNumber.SequenceEqual(secure)).NumberZone);
+            Assert.Equal(2, StaticData.Pribor.GetDeviceNoDelete().Count);
+            ClickBlock("contentBlockDevice", "btCancel");
+
+            ClickZone(StaticData.ZoneNotificationNumber);
+            Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Any(x => x.SerNumber.SequenceEqual(notification)));
+            program.AnswerMessageBox("В зону оповещения можно добавлять только оповещатели");
+            program.AnswerMessageBox("В зону оповещения можно добавлять только оповещатели");
+            Assert.Equal(StaticData.ZoneNotificationNumber, StaticData.Pribor.Devices.Single(x => x.SerNumber.SequenceEqual(notification)).NumberZone);
+            Assert.Equal(2, StaticData.Pribor.GetDeviceNoDelete().Count);
+            ClickBlock("contentBlockDevice", "btCancel");
+        }
+
+        [Fact]
         public void SelectedDevicesAreMovedAndDeleted()
         {
             program.OnUi(() =>
