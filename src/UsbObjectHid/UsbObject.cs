@@ -65,16 +65,12 @@ namespace UsbObjectHid
         }
 
         /// <summary>
-        /// Очистить обычную очередь; очередь force остается
+        /// Очистить обычную очередь; очередь force остается, ответ на отправленный пакет ждем по-прежнему
         /// </summary>
         public void ClearQueue()
         {
             lock (lockQueue)
-            {
                 listPacked.Clear();
-                if (listPackedForce.Count == 0 || listPackedForce.Peek() != LastSendPacket)
-                    isWaitAnswer = false;
-            }
         }
 
         public int CountPacketToList()
@@ -93,7 +89,7 @@ namespace UsbObjectHid
         }
 
         /// <summary>
-        /// Удалить из очереди пакет, на который получен ответ
+        /// Удалить из очереди пакет, на который получен ответ (без связи - первый пакет очереди)
         /// </summary>
         public void DeletePacket()
         {
@@ -101,7 +97,7 @@ namespace UsbObjectHid
             {
                 if (listPackedForce.Count != 0 && listPackedForce.Peek() == LastSendPacket)
                     listPackedForce.Dequeue();
-                else if (listPacked.Count != 0)
+                else if (listPacked.Count != 0 && (listPacked.Peek() == LastSendPacket || Usb == null))
                     listPacked.Dequeue();
             }
         }

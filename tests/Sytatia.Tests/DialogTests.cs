@@ -73,9 +73,18 @@ namespace Sytatia.Tests
         [Fact]
         public void JournalLoadsFiltersAndSavesTheVisibleRecords()
         {
+            int links = 0;
+            Action link = () => links++;
+            StaticData.usbObject.Connection += link;
+            StaticData.usbObject.DisConnection += link;
             FJournal journal = Open<FJournal>("btJournal_Click", "btJournal");
             JournalBlock block = program.Control<JournalBlock>("journalBlock1", journal);
             ProgramFixture.WaitFor(() => program.OnUi(() => block.GetListVisibleItems().Count) == 3);
+            // открытый журнал спрашивает время прибора, и связь дольше срока молчания не рвется
+            System.Threading.Thread.Sleep(8000);
+            StaticData.usbObject.Connection -= link;
+            StaticData.usbObject.DisConnection -= link;
+            Assert.Equal(0, links);
             Assert.Equal(2, program.OnUi(() => program.Control<ListView>("lvZone", journal).Items.Count));
             Assert.Equal(2, program.OnUi(() => program.Control<ListView>("lvDevices", journal).Items.Count));
 
@@ -98,19 +107,26 @@ namespace Sytatia.Tests
         [Fact]
         public void LineMeasurementShowsEachDeviceAndStopsByItself()
         {
+            program.OnUi(() =>
+            {
+                Device third = StaticData.Pribor.Devices[2];
+                third.Type = Device.EnTypeDevice.IO_MK;
+                third.NumberZone = 3;
+                third.SerNumber = new byte[] { 0x0A, 0x0B, 0x0C, 3 };
+            });
             FStatePusk measurement = OpenState<FStatePusk>("btStartSistem_Click");
             program.Click("btStart_Click", null, measurement);
 
+            // измерения кончаются сами, когда все ответы уже стоят в своих строках
             ProgramFixture.WaitFor(() => program.OnUi(() => program.Control<Label>("labInfo", measurement).Text) == "Измерения закончены.");
-            UsItemPusk first = program.OnUi(() => measurement.GetListItemsPusk().Single(x => x.CurrentDevice.NumberDevice == 1));
-            Assert.Equal("12 В.; 50 Ом.; ", program.OnUi(() => first.TextLine1));
-            Assert.Equal("8 В.; 150 Ом.; ", program.OnUi(() => first.TextLine2));
+            string[] lines = program.OnUi(() => measurement.GetListItemsPusk().OrderBy(x => x.CurrentDevice.NumberDevice).SelectMany(x => new[] { x.TextLine1, x.TextLine2 }).ToArray());
+            Assert.Equal(new[] { "12 В.; 50 Ом.; ", "8 В.; 150 Ом.; ", "13 В.; 40 Ом.; ", "11 В.; 60 Ом.; ", "10 В.; 70 Ом.; ", "9 В.; 80 Ом.; " }, lines);
 
             string folder = Path.GetTempPath().TrimEnd('/');
             string name = Guid.NewGuid().ToString();
             program.Click("btSaveToFile_Click", null, measurement);
             SaveTo(folder, name, true);
-            Assert.Equal(3, File.ReadAllLines(Path.Combine(folder, name + ".txt")).Length);
+            Assert.Equal(4, File.ReadAllLines(Path.Combine(folder, name + ".txt")).Length);
             program.Click("btClose_Click", null, measurement);
         }
 

@@ -58,31 +58,19 @@ namespace Sytatia.Tests
         }
 
         /// <summary>
-        /// Добавление: Add, затем ожидание того, что прибор сообщил. Form1 может потерять свой
-        /// CodeClear, если поток USB в тот же миг очищает очередь режима редактирования; тогда
-        /// пользователь нажимает Отмена и Add еще раз.
+        /// Добавление: когда обмен с прибором закончен, Add, затем ожидание того, что прибор сообщил
         /// </summary>
         void Enrol(string block, Func<bool> enrolled, Action afterAdd = null)
         {
-            for (int attempt = 0; ; attempt++)
-            {
-                ClickBlock(block, "btAdd");
-                afterAdd?.Invoke();
-                try
-                {
-                    ProgramFixture.WaitFor(enrolled, 15000);
-                    // прибор сообщает и остальное, что есть на линии (список блоков при этом
-                    // перерисовывается); дождаться, пока эти сообщения дойдут до окна
-                    ProgramFixture.WaitFor(() => !program.Panel.Reporting);
-                    Thread.Sleep(500);
-                    program.OnUi(() => { });
-                    return;
-                }
-                catch (Exception) when (attempt == 0)
-                {
-                    ClickBlock(block, "btCancel");
-                }
-            }
+            program.WaitLinkQuiet();
+            ClickBlock(block, "btAdd");
+            afterAdd?.Invoke();
+            ProgramFixture.WaitFor(enrolled, 15000);
+            // прибор сообщает и остальное, что есть на линии (список блоков при этом
+            // перерисовывается); дождаться, пока эти сообщения дойдут до окна
+            ProgramFixture.WaitFor(() => !program.Panel.Reporting);
+            Thread.Sleep(500);
+            program.OnUi(() => { });
         }
 
         void WaitQueueEmpty()

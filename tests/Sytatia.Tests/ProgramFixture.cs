@@ -21,6 +21,7 @@ namespace Sytatia.Tests
         public string IndicatorWithoutPanel;
         public bool MenuAndBlocksShown;
         int connectionCount;
+        DateTime lastSend;
         readonly Thread ui;
 
         public ProgramFixture()
@@ -28,6 +29,7 @@ namespace Sytatia.Tests
             string dataFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             Environment.SetEnvironmentVariable("PANEL_STANDIN", dataFile);
             StaticData.usbObject.Connection += () => connectionCount++;
+            StaticData.usbObject.DataSend += x => lastSend = DateTime.Now;
             ui = new Thread(() =>
             {
                 Form = new Form1();
@@ -55,6 +57,14 @@ namespace Sytatia.Tests
         public void WaitConfigurationRead()
         {
             WaitFor(() => StaticData.isReadConfig && StaticData.usbObject.IsConnect && OnUi(() => !Control<ProgressBar>("progressBar1").Visible && !Control<System.Windows.Forms.Panel>("panelSplash").Visible), 120000);
+        }
+
+        /// <summary>
+        /// Дождаться, пока обмен с прибором не затихнет, как его видит пользователь
+        /// </summary>
+        public void WaitLinkQuiet()
+        {
+            WaitFor(() => StaticData.usbObject.CountPacketToList() == 0 && (DateTime.Now - lastSend).TotalMilliseconds > 300);
         }
 
         public void Dispose()

@@ -119,6 +119,26 @@ namespace Sytatia.Tests
         }
 
         [Fact]
+        public void PacketQueuedAfterClearQueueWaitsForTheAnswerDueAndStaysQueued()
+        {
+            usb.AddPacket(EnTypePacket.IdentGet, null);
+            usb.SendPacket();
+            usb.ClearQueue();
+            UsbPacket next = usb.AddPacket(EnTypePacket.CodeClear, null);
+
+            usb.SendPacket();
+            Assert.Equal(1, countSend);
+            Assert.True(received.TryTake(out UsbPacket answer, 5000));
+            Assert.Equal(EnTypePacket.IdentResp, answer.Cmd);
+            usb.PacketOk();
+            usb.DeletePacket();
+
+            Assert.Equal(1, usb.CountPacketToList());
+            usb.SendPacket();
+            Assert.Same(next, usb.LastSendPacket);
+        }
+
+        [Fact]
         public void ReceivedAkpReportIsParsed()
         {
             byte[] raw = new byte[64];

@@ -140,6 +140,7 @@ namespace PelreNor.DialogForm
             // Restores test packets and drops requests still queued, so a load in progress does
             // not keep running after the form closes.
             StaticData.usbObject.IsTestPacketSend = true;
+            timerGetTime.Stop();
             StaticData.usbObject.ClearQueue();
         }
 
@@ -149,8 +150,14 @@ namespace PelreNor.DialogForm
                 QueryTime();
         }
 
+        /// <summary>
+        /// Запрос времени прибора (блок времени, как при опросе в простое); отправляется сразу,
+        /// так как поток USB в простое спит по 2 с, а связь рвется после 5 с молчания
+        /// </summary>
         private void QueryTime()
         {
+            StaticData.usbObject.AddPacket(UsbObjectHid.UsbPacket.EnTypePacket.ParamGet, new byte[] { 1, 0 });
+            StaticData.usbObject.SendPacket();
         }
         /// <summary>
         /// Создаем список зон на основе полученных событий
