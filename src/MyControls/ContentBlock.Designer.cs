@@ -124,18 +124,20 @@ namespace Sytatia.MyControls
             // 
             // panelInfo
             // 
-            this.panelInfo.Controls.Add(this.labInfo);
             this.panelInfo.Controls.Add(this.panelSetZone);
             this.panelInfo.Controls.Add(this.panelButton);
-            this.panelInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelInfo.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelInfo.Name = "panelInfo";
+            this.panelInfo.Size = new System.Drawing.Size(424, 38);
             this.panelInfo.TabIndex = 1;
             // 
-            // labInfo
+            // labInfo (подсказка режима - отдельной строкой под кнопками, с переносом)
             // 
             this.labInfo.AutoEllipsis = true;
-            this.labInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.labInfo.Dock = System.Windows.Forms.DockStyle.Top;
             this.labInfo.Name = "labInfo";
+            this.labInfo.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
+            this.labInfo.Size = new System.Drawing.Size(424, 32);
             this.labInfo.TabIndex = 0;
             this.labInfo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -167,6 +169,7 @@ namespace Sytatia.MyControls
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.labInfo);
             this.Controls.Add(this.panelInfo);
             this.Controls.Add(this.panelCaption);
             this.Name = "ContentBlock";

@@ -276,14 +276,19 @@ namespace Sytatia.MyControls
         #endregion
 
         #region Панели
+        /// <summary>
+        /// Подсказка режима - строка под кнопками; блок растет на ее высоту
+        /// </summary>
         public void ActivatePanelInfo()
         {
             labInfo.Visible = true;
+            Height = panelCaption.Height + panelInfo.Height + labInfo.Height;
         }
 
         public void DeActivatePanelInfo()
         {
             labInfo.Visible = false;
+            Height = panelCaption.Height + panelInfo.Height;
         }
 
         public void ActivatePanelSetZone()

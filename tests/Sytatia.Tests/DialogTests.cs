@@ -127,6 +127,19 @@ namespace Sytatia.Tests
             program.Click("btSaveToFile_Click", null, measurement);
             SaveTo(folder, name, true);
             Assert.Equal(4, File.ReadAllLines(Path.Combine(folder, name + ".txt")).Length);
+
+            // в CSV значения с ';' в кавычках: читатель CSV видит 3 столбца, как на экране
+            program.Click("btSaveToFile_Click", null, measurement);
+            SaveTo(folder, name, false);
+            using (var csv = new Microsoft.VisualBasic.FileIO.TextFieldParser(Path.Combine(folder, name + ".csv"), System.Text.Encoding.GetEncoding(1251)))
+            {
+                csv.SetDelimiters(";");
+                csv.TrimWhiteSpace = false;
+                csv.ReadFields();
+                string[] first = csv.ReadFields();
+                Assert.Equal(new[] { "12 В.; 50 Ом.; ", "8 В.; 150 Ом.; " }, first.Skip(1));
+                Assert.Equal(3, csv.ReadFields().Length);
+            }
             program.Click("btClose_Click", null, measurement);
         }
 
@@ -141,6 +154,12 @@ namespace Sytatia.Tests
             string[] states = program.OnUi(() => list.GetListReadDevice().Select(x => program.Control<Label>("labInfo", x).Text).ToArray());
             Assert.Equal("Неисправность (код 5)", states[0]);
             Assert.Equal("Н/Д", states[1]);
+
+            // подробности неисправного устройства
+            program.Click("btDop_Click", null, program.OnUi(() => list.GetListReadDevice()[0]));
+            InfoForm info = program.WaitForm<InfoForm>();
+            Assert.Contains("Неисправность: код 5", program.OnUi(() => program.Control<TextBox>("tbInfo", info).Text));
+            program.OnUi(info.Close);
             program.OnUi(search.Close);
         }
 

@@ -38,14 +38,14 @@ namespace Sytatia.Tests
         [Fact]
         public void JournalRecordIsParsed()
         {
-            JournalItem item = Record(300, 5, 1, 2, 0x03);
+            JournalItem item = Record(300, 5, 1, 150, 0x03);
 
             Assert.Equal(300, item.Number);
             Assert.Equal("01.12.2026 09:30:00", item.GetDisplayTime());
             Assert.Equal(JournalItem.EnCategoryEvent.Alarm, item.Category);
             Assert.Equal(SectionField.enTypeEllement.RR, item.SourceCodeType);
-            Assert.StartsWith("Тревога. Устройство №2", item.GetDisplayEvent());
-            Assert.EndsWith("Зоны: 1, 2", item.GetDisplayEvent());
+            // у устройства без названия точка идет сразу за номером
+            Assert.Equal("Тревога. Устройство №150. Зоны: 1, 2", item.GetDisplayEvent());
             Assert.Equal(7, new JournalItem(new byte[] { 7, 0 }).Number);
         }
 

@@ -24,15 +24,15 @@ namespace Sytatia.MyControls.State
             // 
             // labName
             // 
-            this.labName.Location = new System.Drawing.Point(3, 8);
+            this.labName.Location = new System.Drawing.Point(14, 8);
             this.labName.Name = "labName";
-            this.labName.Size = new System.Drawing.Size(200, 20);
+            this.labName.Size = new System.Drawing.Size(160, 20);
             this.labName.TabIndex = 0;
             this.labName.Text = "Наименование";
             // 
             // chbLine1
             // 
-            this.chbLine1.Location = new System.Drawing.Point(250, 6);
+            this.chbLine1.Location = new System.Drawing.Point(177, 6);
             this.chbLine1.Name = "chbLine1";
             this.chbLine1.Size = new System.Drawing.Size(120, 20);
             this.chbLine1.TabIndex = 1;
@@ -41,7 +41,7 @@ namespace Sytatia.MyControls.State
             // 
             // chbLine2
             // 
-            this.chbLine2.Location = new System.Drawing.Point(400, 6);
+            this.chbLine2.Location = new System.Drawing.Point(315, 6);
             this.chbLine2.Name = "chbLine2";
             this.chbLine2.Size = new System.Drawing.Size(120, 20);
             this.chbLine2.TabIndex = 2;

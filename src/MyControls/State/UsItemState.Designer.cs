@@ -19,6 +19,7 @@ namespace Sytatia.MyControls.State
             this.labInfo = new System.Windows.Forms.Label();
             this.panelNumber = new System.Windows.Forms.Panel();
             this.labNumber = new System.Windows.Forms.Label();
+            this.btDop = new System.Windows.Forms.Button();
             this.panelInfo.SuspendLayout();
             this.panelNumber.SuspendLayout();
             this.SuspendLayout();
@@ -59,12 +60,24 @@ namespace Sytatia.MyControls.State
             this.labNumber.TabIndex = 0;
             this.labNumber.Text = "Номер";
             // 
+            // btDop
+            // 
+            this.btDop.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btDop.Location = new System.Drawing.Point(594, 3);
+            this.btDop.Name = "btDop";
+            this.btDop.Size = new System.Drawing.Size(75, 30);
+            this.btDop.TabIndex = 4;
+            this.btDop.Text = "Подробно";
+            this.btDop.UseVisualStyleBackColor = true;
+            this.btDop.Click += new System.EventHandler(this.btDop_Click);
+            // 
             // UsItemState
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.panelInfo);
             this.Controls.Add(this.panelNumber);
+            this.Controls.Add(this.btDop);
             this.Name = "UsItemState";
             this.Padding = new System.Windows.Forms.Padding(3);
             this.Size = new System.Drawing.Size(672, 36);
@@ -79,5 +92,6 @@ namespace Sytatia.MyControls.State
         private System.Windows.Forms.Label labInfo;
         private System.Windows.Forms.Panel panelNumber;
         private System.Windows.Forms.Label labNumber;
+        private System.Windows.Forms.Button btDop;
     }
 }

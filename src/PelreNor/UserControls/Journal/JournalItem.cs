@@ -77,10 +77,10 @@ namespace PelreNor.UserControls.Journal
             switch (SourceCodeType)
             {
                 case SectionField.enTypeEllement.RR:
-                    text += ". Устройство №" + SourceCodeValue + " " + StaticData.Pribor?.GetNameDeviceByNumber(SourceCodeValue).Trim();
+                    text += ". Устройство №" + SourceCodeValue + (" " + StaticData.Pribor?.GetNameDeviceByNumber(SourceCodeValue).Trim()).TrimEnd();
                     break;
                 case SectionField.enTypeEllement.Key:
-                    text += ". Ключ №" + SourceCodeValue + " " + StaticData.Pribor?.GetNameKeyByNumber(SourceCodeValue).Trim();
+                    text += ". Ключ №" + SourceCodeValue + (" " + StaticData.Pribor?.GetNameKeyByNumber(SourceCodeValue).Trim()).TrimEnd();
                     break;
                 case SectionField.enTypeEllement.Block:
                     text += ". Блок №" + SourceCodeValue;
