@@ -23,15 +23,10 @@ namespace Sytatia.Tests
         public DialogTests(ProgramFixture program)
         {
             this.program = program;
-            program.WaitConfigurationRead();
+            program.ReadWithoutDevices();
             // два адресных устройства в конфигурации: №1 и №2
             program.OnUi(() =>
             {
-                foreach (Device device in StaticData.Pribor.Devices)
-                {
-                    device.DeleteDevice(false);
-                    device.isDelete = false;
-                }
                 foreach (Device device in StaticData.Pribor.Devices.Take(2))
                 {
                     device.Type = device.NumberDevice == 1 ? Device.EnTypeDevice.IP_D : Device.EnTypeDevice.IO_MK;

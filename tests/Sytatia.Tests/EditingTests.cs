@@ -24,14 +24,9 @@ namespace Sytatia.Tests
         public EditingTests(ProgramFixture program)
         {
             this.program = program;
-            program.WaitConfigurationRead();
+            program.ReadWithoutDevices();
             program.OnUi(() =>
             {
-                foreach (Device device in StaticData.Pribor.Devices)
-                {
-                    device.DeleteDevice(false);
-                    device.isDelete = false;
-                }
                 foreach (Key key in StaticData.Pribor.Keys)
                     key.DeleteKey();
             });

@@ -60,6 +60,22 @@ namespace Sytatia.Tests
         }
 
         /// <summary>
+        /// Дождаться прочитанной конфигурации и убрать из нее все адресные устройства
+        /// </summary>
+        public void ReadWithoutDevices()
+        {
+            WaitConfigurationRead();
+            OnUi(() =>
+            {
+                foreach (Device device in StaticData.Pribor.Devices)
+                {
+                    device.DeleteDevice(false);
+                    device.isDelete = false;
+                }
+            });
+        }
+
+        /// <summary>
         /// Дождаться, пока обмен с прибором не затихнет, как его видит пользователь
         /// </summary>
         public void WaitLinkQuiet()
