@@ -21,7 +21,7 @@ namespace Sytatia.Tests
         public string IndicatorWithoutPanel;
         public bool MenuAndBlocksShown;
         int connectionCount;
-        DateTime lastSend;
+        DateTime lastSend, lastAnswer;
         readonly Thread ui;
 
         public ProgramFixture()
@@ -39,6 +39,8 @@ namespace Sytatia.Tests
             ui.IsBackground = true;
             ui.Start();
             WaitFor(() => Form != null && Form.IsHandleCreated && StaticData.LoadSucces, 60000);
+            // подписка после программы: отметка ставится, когда программа уже разобрала ответ
+            StaticData.usbObject.DataRecieved += x => lastAnswer = DateTime.Now;
             Thread.Sleep(1000);
             OnUi(() =>
             {
@@ -76,11 +78,16 @@ namespace Sytatia.Tests
         }
 
         /// <summary>
-        /// Дождаться, пока обмен с прибором не затихнет, как его видит пользователь
+        /// Дождаться паузы в обмене с прибором, как ее видит пользователь: очередь пуста, на последний
+        /// запрос пришел ответ 0,3-1 с назад, а следующий опрос прибора будет только через 2 с
         /// </summary>
         public void WaitLinkQuiet()
         {
-            WaitFor(() => StaticData.usbObject.CountPacketToList() == 0 && (DateTime.Now - lastSend).TotalMilliseconds > 300);
+            WaitFor(() =>
+            {
+                double quiet = (DateTime.Now - lastAnswer).TotalMilliseconds;
+                return StaticData.usbObject.CountPacketToList() == 0 && lastAnswer > lastSend && quiet > 300 && quiet < 1000;
+            });
         }
 
         public void Dispose()
