@@ -1,8 +1,9 @@
 /*
  * Stand-in for the alarm panel, a USB HID device these machines lack. It keeps the state of a
  * panel (identity, configuration memory of 58-byte blocks, what is on its line and can be
- * enrolled, measurement and parameter values, journal, firmware store), read at start from the
- * data file that PANEL_STANDIN names, and answers each report the program sends from that state.
+ * enrolled, the panel extensions at addresses 41 and 42, measurement and parameter values,
+ * journal, firmware store), read at start from the data file that PANEL_STANDIN names, and
+ * answers each report the program sends from that state.
  * Report layout: [0] report id, [1] data length, [2] command, [3..] data (AKP: [3] sub-command).
  */
 using System;
