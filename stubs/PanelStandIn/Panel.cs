@@ -51,7 +51,6 @@ namespace PanelStandIn
             public byte[] Id;
             public int Type;
             public int SubType;
-            public int Number;
         }
 
         byte[] ident = new byte[11];
@@ -89,7 +88,7 @@ namespace PanelStandIn
                         break;
                     case "device":
                     case "block":
-                        Line.Add(new LineEntry { Kind = w[0] == "device" ? 2 : 3, Id = Hex(w, 1, 4), Type = Value(w, "type"), SubType = Value(w, "subtype"), Number = Value(w, "number") });
+                        Line.Add(new LineEntry { Kind = w[0] == "device" ? 2 : 3, Id = Hex(w, 1, 4), Type = Value(w, "type"), SubType = Value(w, "subtype") });
                         break;
                     case "extension":
                         extensions[Value(w, "address")] = Hex(w, 1, 4);
@@ -234,9 +233,7 @@ namespace PanelStandIn
                     }
                     return ModeProgramming ? Akp(AkpFunc, args[0]) : Report(Ok);
                 case AkpAdd:
-                    // {zone, number}: the device reported last is enrolled under that number
-                    if (args[1] != 0 && lastReported != null && lastReported.Kind == 2)
-                        lastReported.Number = args[1];
+                    // {zone, number}: acknowledged; APPLY finds the device by the record the write stores
                     return Report(Ok);
                 case AkpAddDev:
                     // {address}: the panel extension at that address, or else the block reported
@@ -247,7 +244,11 @@ namespace PanelStandIn
                     record?.CopyTo(Block(args[0] + 60), 0);
                     return Report(Ok);
                 case AkpApply:
-                    return Line.Any(x => x.Kind == 2 && x.Number == args[0] && x.Number != 0) ? Akp(AkpApplyResp, args[0]) : Report(Error);
+                    // {number}: the device record that the write put at address 150 + number
+                    // (serial in bytes 0-3) answers when a device with that serial is on the line;
+                    // an empty record (a deleted device) is applied too
+                    byte[] device = Block(150 + args[0]);
+                    return device.All(x => x == 0) || Line.Any(x => x.Kind == 2 && x.Id.SequenceEqual(device.Take(4))) ? Akp(AkpApplyResp, args[0]) : Report(Error);
                 case AkpMsr:
                     return measures.TryGetValue((args[0], args[1]), out byte[] values) ? Akp(AkpMsrResp, args[0], values[0], values[1]) : Report(Error);
                 case AkpReadB:

@@ -68,28 +68,48 @@ namespace Sytatia.Tests
             program.OnUi(() => { });
         }
 
+        /// <summary>
+        /// Ответить на отказы одного добавления, по сообщению на отказ. AddDevice показывает текст
+        /// отказа, последнего к моменту показа, поэтому у каждого сообщения текст одного из них
+        /// </summary>
+        void AnswerRefusals(params string[] refusals)
+        {
+            foreach (string refusal in refusals)
+            {
+                string text = program.AnswerMessageBox("зону");
+                Assert.True(refusals.Any(text.Contains), text);
+            }
+        }
+
         void WaitQueueEmpty()
         {
             ProgramFixture.WaitFor(() => StaticData.usbObject.CountPacketToList() <= 1);
         }
 
         [Fact]
-        public void DeviceIsEnrolledIntoTheZoneAndWrongDevicesAreRefused()
+        public void DevicesAreEnrolledIntoTheZoneAndAnswerTheWrite()
         {
+            byte[] smoke = { 0x0A, 0x0B, 0x0C, 0x01 }, heat = { 0x0A, 0x0B, 0x0C, 0x04 };
+            int restarts = program.Panel.RestartCount;
             ClickZone(3);
-            Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Any(x => x.SerNumber.SequenceEqual(new byte[] { 0x0A, 0x0B, 0x0C, 0x01 })));
+            Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Count(x => x.SerNumber.SequenceEqual(smoke) || x.SerNumber.SequenceEqual(heat)) == 2);
 
-            program.AnswerMessageBox("В охранную зону можно поместить только охранные устройства");
-            program.AnswerMessageBox("Оповещатели необходимо добавлять только в зону оповещения");
-            Device added = StaticData.Pribor.Devices.First(x => x.SerNumber.SequenceEqual(new byte[] { 0x0A, 0x0B, 0x0C, 0x01 }));
-            UsItemDeviceList item = program.OnUi(() => program.Control<UsDeviceList>("usDeviceList1").GetVisibleItems().Single());
+            AnswerRefusals("В охранную зону можно поместить только охранные устройства", "Оповещатели необходимо добавлять только в зону оповещения");
+            Device added = StaticData.Pribor.Devices.First(x => x.SerNumber.SequenceEqual(smoke));
+            UsItemDeviceList item = program.OnUi(() => program.Control<UsDeviceList>("usDeviceList1").GetVisibleItems().Single(x => x.CurrentDevice == added));
             program.OnUi(() => program.Control<TextBox>("tbDescription", item).Text = "Дымовой");
             ClickBlock("contentBlockDevice", "btOk");
 
             Assert.Equal(3, added.NumberZone);
             Assert.Equal(Device.EnTypeDevice.IP_D, added.Type);
             Assert.Equal("Дымовой", added.Description);
-            Assert.Equal(1, StaticData.Pribor.GetDeviceNoDelete().Count);
+            Assert.Equal(2, StaticData.Pribor.GetDeviceNoDelete().Count);
+
+            // оба включенных устройства отвечают при записи: нет сообщения «не ответили»
+            program.ClickMenu(EnTypeItemsMenu.WriteConfig);
+            program.AnswerMessageBox("Конфигурация успешно загружена");
+            program.WaitRestart(restarts);
+            Assert.Empty(StaticData.Pribor.ListNoApplyDevice);
         }
 
         [Fact]
@@ -105,16 +125,16 @@ namespace Sytatia.Tests
             });
             ClickZone(4);
             Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Any(x => x.SerNumber.SequenceEqual(secure)));
-            program.AnswerMessageBox("В пожарную зону можно поместить только пожарные устройства");
-            program.AnswerMessageBox("Оповещатели необходимо добавлять только в зону оповещения");
+            AnswerRefusals("В пожарную зону можно поместить только пожарные устройства", "В пожарную зону можно поместить только пожарные устройства",
+                "Оповещатели необходимо добавлять только в зону оповещения");
             Assert.Equal(4, StaticData.Pribor.Devices.Single(x => x.SerNumber.SequenceEqual(secure)).NumberZone);
             Assert.Equal(2, StaticData.Pribor.GetDeviceNoDelete().Count);
             ClickBlock("contentBlockDevice", "btCancel");
 
             ClickZone(StaticData.ZoneNotificationNumber);
             Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Any(x => x.SerNumber.SequenceEqual(notification)));
-            program.AnswerMessageBox("В зону оповещения можно добавлять только оповещатели");
-            program.AnswerMessageBox("В зону оповещения можно добавлять только оповещатели");
+            AnswerRefusals("В зону оповещения можно добавлять только оповещатели", "В зону оповещения можно добавлять только оповещатели",
+                "В зону оповещения можно добавлять только оповещатели");
             Assert.Equal(StaticData.ZoneNotificationNumber, StaticData.Pribor.Devices.Single(x => x.SerNumber.SequenceEqual(notification)).NumberZone);
             Assert.Equal(2, StaticData.Pribor.GetDeviceNoDelete().Count);
             ClickBlock("contentBlockDevice", "btCancel");

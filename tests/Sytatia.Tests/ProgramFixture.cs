@@ -139,12 +139,12 @@ namespace Sytatia.Tests
         }
 
         /// <summary>
-        /// Дождаться открытого окна нужного вида
+        /// Дождаться открытого окна нужного вида (из нескольких - верхнего, открытого последним)
         /// </summary>
         public T WaitForm<T>(Func<T, bool> match = null, int timeout = 60000) where T : Form
         {
             T found = null;
-            WaitFor(() => (found = OnUi(() => Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (match == null || match(x))))) != null, timeout);
+            WaitFor(() => (found = OnUi(() => Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && (match == null || match(x))))) != null, timeout);
             return found;
         }
 
