@@ -139,6 +139,20 @@ namespace Sytatia.Tests
         }
 
         [Fact]
+        public void LineMeasurementOfLineOneAloneStopsByItself()
+        {
+            FStatePusk measurement = OpenState<FStatePusk>("btStartSistem_Click");
+            Control panelItems = program.Control<Control>("panelItems", measurement);
+            program.OnUi(() => program.Control<CheckBox>("chbLine2", panelItems.Controls.OfType<UsCaptionItemPusk>().Single()).Checked = false);
+            program.Click("btStart_Click", null, measurement);
+
+            ProgramFixture.WaitFor(() => program.OnUi(() => program.Control<Label>("labInfo", measurement).Text) == "Измерения закончены.");
+            string[] lines = program.OnUi(() => measurement.GetListItemsPusk().OrderBy(x => x.CurrentDevice.NumberDevice).SelectMany(x => new[] { x.TextLine1, x.TextLine2 }).ToArray());
+            Assert.Equal(new[] { "12 В.; 50 Ом.; ", "Н/Д", "13 В.; 40 Ом.; ", "Н/Д" }, lines);
+            program.Click("btClose_Click", null, measurement);
+        }
+
+        [Fact]
         public void FaultSearchMarksTheDeviceThatAnswersError()
         {
             FState search = OpenState<FState>("btFindFault_Click");
