@@ -52,6 +52,14 @@ namespace Sytatia.Tests
             return program.WaitForm<T>();
         }
 
+        /// <summary>
+        /// Значения линий 1 и 2 по строкам измерения, по порядку номеров устройств
+        /// </summary>
+        string[] LineValues(FStatePusk measurement)
+        {
+            return program.OnUi(() => measurement.GetListItemsPusk().OrderBy(x => x.CurrentDevice.NumberDevice).SelectMany(x => new[] { x.TextLine1, x.TextLine2 }).ToArray());
+        }
+
         void SaveTo(string folder, string name, bool txt)
         {
             SelectTypeFile dialog = program.WaitForm<SelectTypeFile>();
@@ -114,8 +122,7 @@ namespace Sytatia.Tests
 
             // измерения кончаются сами, когда все ответы уже стоят в своих строках
             ProgramFixture.WaitFor(() => program.OnUi(() => program.Control<Label>("labInfo", measurement).Text) == "Измерения закончены.");
-            string[] lines = program.OnUi(() => measurement.GetListItemsPusk().OrderBy(x => x.CurrentDevice.NumberDevice).SelectMany(x => new[] { x.TextLine1, x.TextLine2 }).ToArray());
-            Assert.Equal(new[] { "12 В.; 50 Ом.; ", "8 В.; 150 Ом.; ", "13 В.; 40 Ом.; ", "11 В.; 60 Ом.; ", "10 В.; 70 Ом.; ", "9 В.; 80 Ом.; " }, lines);
+            Assert.Equal(new[] { "12 В.; 50 Ом.; ", "8 В.; 150 Ом.; ", "13 В.; 40 Ом.; ", "11 В.; 60 Ом.; ", "10 В.; 70 Ом.; ", "9 В.; 80 Ом.; " }, LineValues(measurement));
 
             string folder = Path.GetTempPath().TrimEnd('/');
             string name = Guid.NewGuid().ToString();
@@ -147,8 +154,7 @@ namespace Sytatia.Tests
             program.Click("btStart_Click", null, measurement);
 
             ProgramFixture.WaitFor(() => program.OnUi(() => program.Control<Label>("labInfo", measurement).Text) == "Измерения закончены.");
-            string[] lines = program.OnUi(() => measurement.GetListItemsPusk().OrderBy(x => x.CurrentDevice.NumberDevice).SelectMany(x => new[] { x.TextLine1, x.TextLine2 }).ToArray());
-            Assert.Equal(new[] { "12 В.; 50 Ом.; ", "Н/Д", "13 В.; 40 Ом.; ", "Н/Д" }, lines);
+            Assert.Equal(new[] { "12 В.; 50 Ом.; ", "Н/Д", "13 В.; 40 Ом.; ", "Н/Д" }, LineValues(measurement));
             program.Click("btClose_Click", null, measurement);
         }
 

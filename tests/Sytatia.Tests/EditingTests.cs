@@ -69,12 +69,12 @@ namespace Sytatia.Tests
         }
 
         /// <summary>
-        /// Ответить на отказы одного добавления, по сообщению на отказ. AddDevice показывает текст
-        /// отказа, последнего к моменту показа, поэтому у каждого сообщения текст одного из них
+        /// Ответить на count отказов одного добавления, по сообщению на отказ. AddDevice показывает
+        /// текст отказа, последнего к моменту показа, поэтому у каждого сообщения текст одного из них
         /// </summary>
-        void AnswerRefusals(params string[] refusals)
+        void AnswerRefusals(int count, params string[] refusals)
         {
-            foreach (string refusal in refusals)
+            for (int i = 0; i < count; i++)
             {
                 string text = program.AnswerMessageBox("зону");
                 Assert.True(refusals.Any(text.Contains), text);
@@ -94,7 +94,7 @@ namespace Sytatia.Tests
             ClickZone(3);
             Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Count(x => x.SerNumber.SequenceEqual(smoke) || x.SerNumber.SequenceEqual(heat)) == 2);
 
-            AnswerRefusals("В охранную зону можно поместить только охранные устройства", "Оповещатели необходимо добавлять только в зону оповещения");
+            AnswerRefusals(2, "В охранную зону можно поместить только охранные устройства", "Оповещатели необходимо добавлять только в зону оповещения");
             Device added = StaticData.Pribor.Devices.First(x => x.SerNumber.SequenceEqual(smoke));
             UsItemDeviceList item = program.OnUi(() => program.Control<UsDeviceList>("usDeviceList1").GetVisibleItems().Single(x => x.CurrentDevice == added));
             program.OnUi(() => program.Control<TextBox>("tbDescription", item).Text = "Дымовой");
@@ -125,16 +125,14 @@ namespace Sytatia.Tests
             });
             ClickZone(4);
             Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Any(x => x.SerNumber.SequenceEqual(secure)));
-            AnswerRefusals("В пожарную зону можно поместить только пожарные устройства", "В пожарную зону можно поместить только пожарные устройства",
-                "Оповещатели необходимо добавлять только в зону оповещения");
+            AnswerRefusals(3, "В пожарную зону можно поместить только пожарные устройства", "Оповещатели необходимо добавлять только в зону оповещения");
             Assert.Equal(4, StaticData.Pribor.Devices.Single(x => x.SerNumber.SequenceEqual(secure)).NumberZone);
             Assert.Equal(2, StaticData.Pribor.GetDeviceNoDelete().Count);
             ClickBlock("contentBlockDevice", "btCancel");
 
             ClickZone(StaticData.ZoneNotificationNumber);
             Enrol("contentBlockDevice", () => StaticData.Pribor.Devices.Any(x => x.SerNumber.SequenceEqual(notification)));
-            AnswerRefusals("В зону оповещения можно добавлять только оповещатели", "В зону оповещения можно добавлять только оповещатели",
-                "В зону оповещения можно добавлять только оповещатели");
+            AnswerRefusals(3, "В зону оповещения можно добавлять только оповещатели");
             Assert.Equal(StaticData.ZoneNotificationNumber, StaticData.Pribor.Devices.Single(x => x.SerNumber.SequenceEqual(notification)).NumberZone);
             Assert.Equal(2, StaticData.Pribor.GetDeviceNoDelete().Count);
             ClickBlock("contentBlockDevice", "btCancel");
