@@ -291,8 +291,8 @@ namespace Sytatia
 
         public void SetZoneToRele(int zone, bool value)
         {
-            // The bit index here is the zone value itself, with no decrement, so zone 9 sets byte
-            // 1, bit 1.
+            // Zone is 1-based, as in IsZoneToRele(int), so zone 9 sets byte 1, bit 0.
+            zone--;
             int indByte = zone / 8;
             int indbit = zone - indByte * 8;
             this.MaskZone[indByte] = BitOperation.SetValueToByte(MaskZone[indByte], (value ? 1 : 0), indbit);

@@ -871,7 +871,7 @@ namespace Sytatia
                 }
                 
                 UsPanelZone1.DeActivationAll();
-                item.ActivationItem();
+                item?.ActivationItem();
 
                 // All list selections are cleared before filtering, so no item from a previously
                 // shown zone stays selected.

@@ -1063,8 +1063,8 @@ namespace Sytatia
         }
         /// <summary>
         /// Throws away unsaved tactic edits by redrawing the panel from the selected zone's stored
-        /// data. The null-conditional read skips the redraw when no zone is selected. The panel is
-        /// then locked and the buttons unblocked.
+        /// data. The null-conditional read skips the redraw when no zone is selected, and the
+        /// caption then takes 0. The panel is then locked and the buttons unblocked.
         /// </summary>
         private void contentBlockTaktic_ClickCancelEvent(object sender)
         {
@@ -1079,7 +1079,7 @@ namespace Sytatia
             ClickButtonAction = 0;
             DeactivateTacktics();
             contentBlockTaktic.DeEditControl();
-            ChangeTextCaptionContentBlock(UsPanelZone1.GetSelectZone().CurrentZone.Number);
+            ChangeTextCaptionContentBlock(zone?.Number ?? 0);
             contentBlockTaktic.DeActivateControl();
             UnBlockedPanelButtonTop();
         }

@@ -179,7 +179,7 @@ namespace Sytatia
                     ChangeZoneToRele(UsPanelZone1.GetSelectMaskZone());
                     break;
                 case (int)StateClickButton.DelRele:
-                    DelKey();
+                    usReleList1.DeleteSelectBlocks();
                     break;
                 case (int)StateClickButton.AddRele:
                     break;
@@ -530,7 +530,7 @@ namespace Sytatia
             bool f = false;
             try
             {
-                var file = new FileStream(path, System.IO.FileMode.Create,System.IO.FileAccess.ReadWrite);
+                using var file = new FileStream(path, System.IO.FileMode.Create,System.IO.FileAccess.ReadWrite);
                 file.Write(b, 0, b.Length);
                 file.Flush();
                 file.Close();
@@ -579,7 +579,7 @@ namespace Sytatia
         private void ChangeModeNoProgramming()
         {
             StaticData.usbObject.ClearQueue();
-            StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_FUNC, new byte[] { (byte)UsbObjectHid.UsbPacket.EnTypePacketModeFunctionAKP.FMACRO_PRG_BEG }, false);
+            StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_FUNC, new byte[] { (byte)UsbObjectHid.UsbPacket.EnTypePacketModeFunctionAKP.FMACRO_PRG_END }, false);
         }
 
         private void BlockPanelButtonInterfice(bool isFull = false)
@@ -915,7 +915,7 @@ namespace Sytatia
                 {
                     addMessage = "NotifNeedNotif2";
                     BeginInvoke(new Action(() => { InvokeAddDeviceMessage(); }));
-                    StaticData.usbObject.ClearQueue();
+                    PacketOkDelete();
                     StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.AKP, UsbPacket.EnTypePacketCommand.CMD_AKP_ADD, new byte[2], false);
                     return;
                 }

@@ -179,23 +179,25 @@ namespace Sytatia
         void StartThread()
         {
             // The thread runs ThteadUsb's endless loop; the four USB events are subscribed right
-            // after it starts.
+            // before it starts, so a panel found on the first pass is not missed.
             threadFind = new Thread(ThteadUsb);
-            threadFind.Start();
             LibraryVMV.Classes.StaticData.usbObject.DataSend += UsbObject_DataSend;
             LibraryVMV.Classes.StaticData.usbObject.DataRecieved += UsbObject_DataRecieved;
             LibraryVMV.Classes.StaticData.usbObject.Connection += UsbObject_Connection;
             LibraryVMV.Classes.StaticData.usbObject.DisConnection += UsbObject_DisConnection;
+            threadFind.Start();
         }
 
         /// <summary>
         /// ChangeModeNoProgramming runs before the close is decided; if exitForm returns true,
-        /// e.Cancel keeps the window open.
+        /// e.Cancel keeps the window open, and the panel goes back into programming mode.
         /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             ChangeModeNoProgramming();
             e.Cancel = exitForm(true);
+            if (e.Cancel)
+                ChangeModeProgramming();
         }
 
         private void Form1_Resize(object sender, EventArgs e)
@@ -320,7 +322,7 @@ namespace Sytatia
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    System.IO.FileStream fs = new System.IO.FileStream(openFileDialog1.FileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                    System.IO.FileStream fs = new System.IO.FileStream(openFileDialog1.FileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
                     byte[] mas = new byte[fs.Length];
                     // A single Read call is asked for the whole length, with the file length cast
                     // to int.
@@ -636,7 +638,8 @@ namespace Sytatia
 
         /// <summary>
         /// When a write was in progress, the user is told it failed; the queue is then cleared, so
-        /// old packets are not sent after reconnection, and the UI update goes to the UI thread.
+        /// old packets are not sent after reconnection, and the message and the UI update go to
+        /// the UI thread.
         /// </summary>
         private void UsbObject_DisConnection()
         {
@@ -644,7 +647,7 @@ namespace Sytatia
             if (isWriteButton)
             {
                 isWriteButton = false;
-                MessageBox.Show(this, "Конфигурация не была загружена. Попробуйте еще.", LibraryVMV.Classes.StaticData.NameProgramm, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.BeginInvoke(new Action(() => MessageBox.Show(this, "Конфигурация не была загружена. Попробуйте еще.", LibraryVMV.Classes.StaticData.NameProgramm, MessageBoxButtons.OK, MessageBoxIcon.Error)));
             }
 
             LibraryVMV.Classes.StaticData.usbObject.ClearQueue();

@@ -247,8 +247,9 @@ namespace Sytatia
         /// <returns></returns>
         public void SetZoneToKey(int zone, bool value)
         {
-            // Here zone is used directly as a 0-based bit index, not decremented as in
-            // IsZoneToKey(int). Zone 9 sets bit 1 of MaskZone[1], and values 0 to 63 fit the mask.
+            // Zone is 1-based, as in IsZoneToKey(int). Zone 9 sets bit 0 of MaskZone[1], and
+            // zones 1 to 64 fit the mask.
+            zone--;
             int test1 = zone / 8;
             int test2 = zone - (test1) * 8;
             MaskZone[test1] = BitOperation.SetValueToByte(MaskZone[test1], value ? 1 : 0, test2);

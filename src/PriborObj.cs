@@ -495,6 +495,9 @@ namespace Sytatia
 
             #region ChannelCommutation=61,88
             arrayBlock = GetArrayByteBlock(BlockSetting.EnTypeBlock.ChannelCommutation);
+            // As for DopBlocks, the buffer starts all-zero, so the slots left over at the end are
+            // cleared instead of keeping old links.
+            arrayBlock = new byte[arrayBlock.Length];
             if (arrayBlock.Length != 0)
             {
                 offset = 0;
@@ -828,8 +831,9 @@ namespace Sytatia
             #endregion
         }
         /// <summary>
-        /// Reloads one extension block from the image. The slot offset moves one block for each
-        /// entry of Blocks, matched or not, so the block at list index i reads slot i of the range.
+        /// Reloads one extension block from the image. As in GetBytes, the relay block at address 0
+        /// has no slot, and the offset moves one block for each other entry of Blocks, matched or
+        /// not, so the block at list index i reads slot i - 1 of the range.
         /// </summary>
         public void FillObjectReleByAddress(int address)
         {
@@ -843,6 +847,8 @@ namespace Sytatia
 
                 foreach (BlockExtension channel in Blocks)
                 {
+                    if (channel.GetTypeBlock() == BlockExtension.EnTypeBlockExtension.BlockRele && channel.Address == 0)
+                        continue;
                     byte[] channelArray = new byte[StaticData.usbObject.SizeBlockDataNoAddress];
                     if (channel.Address == address)
                     {

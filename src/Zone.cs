@@ -236,11 +236,11 @@ namespace Sytatia
 
         public void FakeData()
         {
-            DelayOutAllow = Convert.ToBoolean(StaticData.r.Next(1));
-            FaultZone = Convert.ToBoolean(StaticData.r.Next(1));
-            AlarmButton = Convert.ToBoolean(StaticData.r.Next(1));
-            AutoTake = Convert.ToBoolean(StaticData.r.Next(1));
-            LedDisconnect = Convert.ToBoolean(StaticData.r.Next(1));
+            DelayOutAllow = Convert.ToBoolean(StaticData.r.Next(2));
+            FaultZone = Convert.ToBoolean(StaticData.r.Next(2));
+            AlarmButton = Convert.ToBoolean(StaticData.r.Next(2));
+            AutoTake = Convert.ToBoolean(StaticData.r.Next(2));
+            LedDisconnect = Convert.ToBoolean(StaticData.r.Next(2));
 
             DelayOut = StaticData.r.Next(255);
             DelayFaultZone = StaticData.r.Next(255);

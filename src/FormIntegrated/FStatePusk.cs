@@ -119,7 +119,7 @@ namespace Sytatia.FormIntegrated
             List<UsItemPusk> listAll = panelItems.Controls.OfType<UsItemPusk>().ToList();
             if(listAll.Count() == 0)
                 return;
-            if(listAll[0].CurrentDevice.NumberDevice == address && line == (CheckedLine2 ? 2 : 1))
+            if(isStartStop && listAll[0].CurrentDevice.NumberDevice == address && line == (CheckedLine2 ? 2 : 1))
                 btStart_Click(btStart, null);
         }
 

@@ -55,6 +55,10 @@ namespace UsbObjectHid
             /// Начало программирования
             /// </summary>
             FMACRO_PRG_BEG = 0x01,
+            /// <summary>
+            /// Конец программирования
+            /// </summary>
+            FMACRO_PRG_END = 0x02,
         }
 
         public EnTypePacket Cmd { get; private set; }

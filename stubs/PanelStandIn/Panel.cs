@@ -24,7 +24,7 @@ namespace PanelStandIn
             AKP = 0x1E, FlashErase = 0xC8, FlashEraseResp = 0xC9, FlashResp = 0xCA, FlashWrite = 0xCB;
         public const byte FlashRestart = 0xCC;
         const byte AkpApply = 0x01, AkpAdd = 0x02, AkpAddDev = 0x03, AkpFunc = 0x04, AkpMsr = 0x05, AkpReadB = 0x06,
-            AkpApplyResp = 0x81, AkpMsrResp = 0x85, AkpReadBResp = 0x86, FuncProgrammingBegin = 0x01;
+            AkpApplyResp = 0x81, AkpMsrResp = 0x85, AkpReadBResp = 0x86, FuncProgrammingBegin = 0x01, FuncProgrammingEnd = 0x02;
 
         static readonly Dictionary<string, Panel> panels = new Dictionary<string, Panel>();
 
@@ -224,11 +224,12 @@ namespace PanelStandIn
             switch (command)
             {
                 case AkpFunc:
-                    // {1}: begin programming, acknowledged; any other function asks the mode, and
-                    // the panel in programming mode reports it with an AKP FUNC answer
-                    if (args[0] == FuncProgrammingBegin)
+                    // {1}: begin programming, {2}: end it, both acknowledged; any other function
+                    // asks the mode, and the panel in programming mode reports it with an AKP FUNC
+                    // answer
+                    if (args[0] == FuncProgrammingBegin || args[0] == FuncProgrammingEnd)
                     {
-                        ModeProgramming = true;
+                        ModeProgramming = args[0] == FuncProgrammingBegin;
                         return Report(Ok);
                     }
                     return ModeProgramming ? Akp(AkpFunc, args[0]) : Report(Ok);

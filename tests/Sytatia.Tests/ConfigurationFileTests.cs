@@ -68,6 +68,55 @@ namespace Sytatia.Tests
             Assert.Equal(PriborObj.enAlgoritmFire.AlgoritmC, loaded.AlgoritmFire);
         }
 
+        /// <summary>
+        /// A link to a module that has no block is not saved; the slots at the end that the links
+        /// after it leave free hold no link from an earlier save
+        /// </summary>
+        [Fact]
+        public void SkippedLinkLeavesNoOldLinkInTheSavedFile()
+        {
+            StaticData.Pribor = new PriborObj();
+            PriborObj pribor = StaticData.Pribor;
+            BlockExtension block = pribor.Blocks.First(x => x.Address == 43);
+            block.Identificator = new byte[] { 0x11, 0x22, 0x33, 0x44 };
+            block.SetTypeBlock(BlockExtension.EnTypeBlockExtension.BlockRele, pribor.ChannelConnection);
+            // the link of relay 2 at the end of the list
+            ChannelConnect channel = pribor.ChannelConnection.First(x => x.NumberModule == 43 && x.NumberToModule == 2);
+            pribor.ChannelConnection.Remove(channel);
+            pribor.ChannelConnection.Add(channel);
+            channel.Delay = 5;
+            pribor.GetBytesForFile();
+
+            pribor.ChannelConnection[0].NumberModule = 60;
+            channel.Delay = 7;
+            byte[] file = pribor.GetBytesForFile();
+            StaticData.Pribor = new PriborObj();
+            StaticData.Pribor.LoadDataForFile(file);
+
+            Assert.Equal(7, StaticData.Pribor.ChannelConnection.First(x => x.NumberModule == 43 && x.NumberToModule == 2).Delay);
+        }
+
+        /// <summary>
+        /// The extension block at address 41 is refilled from its own slot of the image
+        /// </summary>
+        [Fact]
+        public void ExtensionBlockIsReloadedFromItsOwnSlot()
+        {
+            StaticData.Pribor = new PriborObj();
+            PriborObj pribor = StaticData.Pribor;
+            BlockExtension dkp41 = pribor.Blocks.Single(x => x.Address == 41);
+            BlockExtension dkp42 = pribor.Blocks.Single(x => x.Address == 42);
+            dkp41.Identificator = new byte[] { 1, 1, 1, 1 };
+            dkp42.Identificator = new byte[] { 2, 2, 2, 2 };
+            pribor.GetBytes(null);
+            dkp41.Identificator = new byte[] { 9, 9, 9, 9 };
+
+            pribor.FillObjectReleByAddress(41);
+
+            Assert.Equal(new byte[] { 1, 1, 1, 1 }, dkp41.Identificator);
+            Assert.Equal(new byte[] { 2, 2, 2, 2 }, dkp42.Identificator);
+        }
+
         [Fact]
         public void PanelRelaysKeepTheirPresetFunctions()
         {

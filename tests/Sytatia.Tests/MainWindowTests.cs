@@ -95,6 +95,20 @@ namespace Sytatia.Tests
         }
 
         [Fact]
+        public void PanelLostDuringAWriteIsReportedByTheWindow()
+        {
+            program.ClickMenu(EnTypeItemsMenu.WriteConfig);
+            ProgramFixture.WaitFor(() => program.Control<bool>("isWriteButton"));
+            // прибор пропадает с шины посреди записи
+            StaticData.usbObject.Usb.Dispose();
+
+            Form box = program.WaitForm<Form>(x => x.GetType().Name == "MessageBoxForm" && ProgramFixture.TextOf(x).Contains("Конфигурация не была загружена"));
+            Assert.False(program.OnUi(() => box.InvokeRequired));
+            program.AnswerMessageBox("Конфигурация не была загружена");
+            ProgramFixture.WaitFor(() => StaticData.usbObject.IsConnect && program.OnUi(() => program.Control<Button>("btRead").Enabled));
+        }
+
+        [Fact]
         public void SavesToAFileAndLoadsItBack()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".saap");
@@ -104,9 +118,13 @@ namespace Sytatia.Tests
             program.AnswerMessageBox("Запись конфигурации в файл успешно завершена");
             program.OnUi(() => StaticData.Pribor.Zones[6].Description = "");
 
-            program.ClickMenu(EnTypeItemsMenu.LoadConfig);
-            program.AnswerFileDialog(path);
-            program.AnswerMessageBox("Конфигурация успешно загружена");
+            // файл открыт другой программой только для чтения: его можно прочитать, но не записать
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                program.ClickMenu(EnTypeItemsMenu.LoadConfig);
+                program.AnswerFileDialog(path);
+                program.AnswerMessageBox("Конфигурация успешно загружена");
+            }
 
             Assert.Equal("Офис", StaticData.Pribor.Zones[6].Description);
             Assert.Equal(enSourceConfig.File, StaticData.Pribor.sourceConfig);
@@ -145,6 +163,20 @@ namespace Sytatia.Tests
 
             program.WaitRestart(restarts);
             Assert.Equal((byte)PriborObj.enAlgoritmFire.AlgoritmC, program.Panel.Block(53)[3]);
+        }
+
+        [Fact]
+        public void ClosingLeavesProgrammingModeAndCancelReturnsToIt()
+        {
+            program.WaitLinkQuiet();
+            program.Form.BeginInvoke(new Action(program.Form.Close));
+            program.WaitForm<Form>(x => x.GetType().Name == "MessageBoxForm" && ProgramFixture.TextOf(x).Contains("Вы действительно хотите закрыть программу?"));
+            ProgramFixture.WaitFor(() => !program.Panel.ModeProgramming, 10000);
+
+            program.AnswerMessageBox("Вы действительно хотите закрыть программу?", DialogResult.Cancel);
+            ProgramFixture.WaitFor(() => program.Panel.ModeProgramming, 10000);
+            Assert.True(program.OnUi(() => program.Form.Visible));
+            program.WaitLinkQuiet();
         }
 
         [Fact]

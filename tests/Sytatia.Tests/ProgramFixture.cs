@@ -210,7 +210,7 @@ namespace Sytatia.Tests
             });
         }
 
-        static string TextOf(Control control)
+        public static string TextOf(Control control)
         {
             return control.Text + " " + string.Join(" ", control.Controls.Cast<Control>().Select(TextOf)) + " " +
                 string.Join(" ", control.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(control)));

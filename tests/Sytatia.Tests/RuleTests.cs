@@ -72,6 +72,25 @@ namespace Sytatia.Tests
             Assert.True(Record(2, 1, 2, 3, 0).IsFilter(AllShown()));
         }
 
+        /// <summary>
+        /// A zone set for a relay or a key is the zone that the checks read, up to the last one
+        /// </summary>
+        [Fact]
+        public void ZoneSetForARelayOrAKeyIsTheZoneRead()
+        {
+            ChannelConnect channel = new ChannelConnect();
+            channel.SetZoneToRele(9, true);
+            channel.SetZoneToRele(48, true);
+            Assert.True(channel.IsZoneToRele(9));
+            Assert.False(channel.IsZoneToRele(10));
+            Assert.True(channel.IsZoneToRele(48));
+
+            Key key = new Key(0);
+            key.SetZoneToKey(9, true);
+            Assert.True(key.IsZoneToKey(9));
+            Assert.False(key.IsZoneToKey(10));
+        }
+
         [Fact]
         public void MeasurementOutOfRangeIsMarkedRed()
         {
