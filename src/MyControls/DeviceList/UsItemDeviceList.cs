@@ -122,9 +122,10 @@ namespace Sytatia.MyControls.DeviceList
         public void ReDrawItem()
         {
             // Paints at once on a new Graphics from CreateGraphics, rather than queueing a repaint
-            // as Invalidate does.
+            // as Invalidate does; that Graphics is released after the paint.
             PaintEventArgs p = new PaintEventArgs(this.CreateGraphics(), new Rectangle());
             UsItemDeviceList_Paint(this, p);
+            p.Graphics.Dispose();
         }
 
         //отрисовка элемента
@@ -154,7 +155,7 @@ namespace Sytatia.MyControls.DeviceList
             // device 3 in zone 7 reads "3.  <type name>   Зона: 7".
             text1 += "   Зона: " + (CurrentDevice.NumberZone == 50 ? "Оповещения" : CurrentDevice.NumberZone.ToString());
 
-            var font = new Font(this.Font.FontFamily, 10);
+            using var font = new Font(this.Font.FontFamily, 10);
 
             //отрисовали прямоугольник
             e.Graphics.FillRectangle(

@@ -375,7 +375,7 @@ namespace Sytatia.MyControls.PanelZone
         /// <param name="numberZone"></param>
         public void DeActivationItemNumber(int numberZone)
         {
-            Controls.OfType<UsPanelZoneItem>().FirstOrDefault(x => x.CurrentZone.Number == numberZone).DeActivationItem();
+            Controls.OfType<UsPanelZoneItem>().FirstOrDefault(x => x.CurrentZone.Number == numberZone)?.DeActivationItem();
 
             ChangeCountItems?.Invoke();
         }

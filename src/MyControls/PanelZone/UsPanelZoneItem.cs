@@ -113,7 +113,7 @@ namespace Sytatia.MyControls.PanelZone
                 nmz = CurrentZone.Number == 20 ? "Оповещения" : CurrentZone.Number.ToString();
             }
 
-            Font font = new Font(this.Font.FontFamily, 15);
+            using Font font = new Font(this.Font.FontFamily, 15);
             // The text is centred from its measured size at font size 15. For example, on a
             // 50-pixel tile a text 20 pixels wide starts at 25 - 10 = 15.
             int leftMargin = this.Width / 2 - (int)e.Graphics.MeasureString(nmz, font).Width / 2;

@@ -339,10 +339,11 @@ namespace Sytatia.MyControls.ReleList
 
         public void ReDrawItem()
         {
-            // Paints at once through CreateGraphics, outside the normal paint cycle. The handler
-            // never reads the empty rectangle.
+            // Paints at once through CreateGraphics, outside the normal paint cycle, and releases
+            // that Graphics after. The handler never reads the empty rectangle.
             PaintEventArgs e = new PaintEventArgs(CreateGraphics(), new Rectangle());
             UsBlockItemRele_Paint(this, e);
+            e.Graphics.Dispose();
         }
 
         private void UsBlockItemRele_Paint(object sender, PaintEventArgs e)

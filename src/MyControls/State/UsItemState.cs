@@ -103,6 +103,7 @@ namespace Sytatia.MyControls.State
             FormIntegrated.InfoForm fc = new InfoForm();
             fc.DrawForm(res.Name);
             fc.ShowDialog();
+            fc.Dispose();
         }
     }
 }
