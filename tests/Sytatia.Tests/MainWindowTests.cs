@@ -102,7 +102,7 @@ namespace Sytatia.Tests
             // прибор пропадает с шины посреди записи
             StaticData.usbObject.Usb.Dispose();
 
-            Form box = program.WaitForm<Form>(x => x.GetType().Name == "MessageBoxForm" && ProgramFixture.TextOf(x).Contains("Конфигурация не была загружена"));
+            Form box = program.WaitMessageBox("Конфигурация не была загружена");
             Assert.False(program.OnUi(() => box.InvokeRequired));
             program.AnswerMessageBox("Конфигурация не была загружена");
             ProgramFixture.WaitFor(() => StaticData.usbObject.IsConnect && program.OnUi(() => program.Control<Button>("btRead").Enabled));
@@ -170,7 +170,7 @@ namespace Sytatia.Tests
         {
             program.WaitLinkQuiet();
             program.Form.BeginInvoke(new Action(program.Form.Close));
-            program.WaitForm<Form>(x => x.GetType().Name == "MessageBoxForm" && ProgramFixture.TextOf(x).Contains("Вы действительно хотите закрыть программу?"));
+            program.WaitMessageBox("Вы действительно хотите закрыть программу?");
             ProgramFixture.WaitFor(() => !program.Panel.ModeProgramming, 10000);
 
             program.AnswerMessageBox("Вы действительно хотите закрыть программу?", DialogResult.Cancel);

@@ -149,11 +149,19 @@ namespace Sytatia.Tests
         }
 
         /// <summary>
+        /// Дождаться сообщения с текстом text
+        /// </summary>
+        public Form WaitMessageBox(string text, int timeout = 60000)
+        {
+            return WaitForm<Form>(x => x.GetType().Name == "MessageBoxForm" && TextOf(x).Contains(text), timeout);
+        }
+
+        /// <summary>
         /// Ответить на сообщение с текстом text; возвращает текст сообщения
         /// </summary>
         public string AnswerMessageBox(string text, DialogResult answer = DialogResult.OK, int timeout = 60000)
         {
-            Form box = WaitForm<Form>(x => x.GetType().Name == "MessageBoxForm" && TextOf(x).Contains(text), timeout);
+            Form box = WaitMessageBox(text, timeout);
             string all = OnUi(() => TextOf(box));
             OnUi(() => { box.DialogResult = answer; });
             return all;
@@ -210,7 +218,7 @@ namespace Sytatia.Tests
             });
         }
 
-        public static string TextOf(Control control)
+        static string TextOf(Control control)
         {
             return control.Text + " " + string.Join(" ", control.Controls.Cast<Control>().Select(TextOf)) + " " +
                 string.Join(" ", control.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(control)));
