@@ -99,8 +99,9 @@ namespace Sytatia.FormIntegrated
         private void btClose_Click(object sender, EventArgs e)
         {
             btStart.Text = "Запустить";
-            // Pending requests are cleared before closing; isStartStop is left as it is, so
-            // FormClosing reports the state the run was in.
+            // Pending requests are cleared before closing, and the run ends with them, so
+            // FormClosing reports it stopped.
+            isStartStop = false;
             StaticData.usbObject.ClearQueue();
             this.Close();
         }

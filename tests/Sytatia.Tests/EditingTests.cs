@@ -295,6 +295,10 @@ namespace Sytatia.Tests
             UsBlockItemRele panelBlock = program.OnUi(() => list.Controls.OfType<UsBlockItemRele>().First(x => x.CurrentBlock.Address == 0));
             program.Click("UsBlockItemRele_Click", null, panelBlock);
             ClickBlock("contentBlockRele", "btMove");
+            // щелчок по настройкам АКП снимает выбор зон: у настроек зон нет
+            UsItemReleDop settings = program.OnUi(() => panelBlock.Controls.OfType<UsItemReleDop>().Single());
+            program.Click("UsItemReleDop_Click", null, settings);
+            Assert.Empty(program.OnUi(() => program.Control<UsPanelZone>("UsPanelZone1").GetSelectListZone()));
             UsItemReleList row = program.OnUi(() => panelBlock.GetItemAll().First(x => x.CurrentRele.NumberToModule == 2));
             // щелчок по каналу показывает его зоны на канве; затем выбирается зона 3
             program.Click("UsItemReleList_Click", program.Control<Panel>("panelEdit", row), row);
@@ -337,6 +341,27 @@ namespace Sytatia.Tests
             ClickBlock("contentBlockTaktic", "btCancel");
             Assert.Equal(30, zone.DelayOut);
             Assert.Equal(30, program.OnUi(() => program.Control<NumericUpDown>("nudDelayOut", panel).Value));
+
+            // два устройства зоны выбраны (Ctrl+щелчок): зона снята, и Отмена при этом завершает изменение
+            program.OnUi(() =>
+            {
+                StaticData.Pribor.Devices[0].Type = Device.EnTypeDevice.IP_D;
+                StaticData.Pribor.Devices[0].NumberZone = 5;
+                StaticData.Pribor.Devices[1].Type = Device.EnTypeDevice.IP_D;
+                StaticData.Pribor.Devices[1].NumberZone = 5;
+                program.Control<UsDeviceList>("usDeviceList1").UpdateAllItems(false);
+            });
+            ClickZone(5);
+            ClickBlock("contentBlockTaktic", "btMove");
+            UsItemDeviceList[] devices = program.OnUi(() => program.Control<UsDeviceList>("usDeviceList1").GetVisibleItems().ToArray());
+            program.Click("UsItemDeviceList_Click", null, devices[0]);
+            program.OnUi(() => devices[1].ActivateItem());
+            program.Click("UsDeviceList1_ClickItem", devices[1]);
+            program.OnUi(() => { });
+            Assert.Empty(program.OnUi(() => program.Control<UsPanelZone>("UsPanelZone1").GetSelectListZone()));
+            ClickBlock("contentBlockTaktic", "btCancel");
+            Assert.False(program.OnUi(() => program.Control<ContentBlock>("contentBlockTaktic").IsEditControl()));
+            Assert.True(program.OnUi(() => program.Control<Button>("btResetConfig").Enabled));
         }
 
         [Fact]
