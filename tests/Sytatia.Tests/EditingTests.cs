@@ -81,6 +81,21 @@ namespace Sytatia.Tests
             }
         }
 
+        /// <summary>
+        /// Устройства 1 и 2 - ДИП в зонах zone1 и zone2
+        /// </summary>
+        void PlaceTwoDetectors(int zone1, int zone2)
+        {
+            program.OnUi(() =>
+            {
+                StaticData.Pribor.Devices[0].Type = Device.EnTypeDevice.IP_D;
+                StaticData.Pribor.Devices[0].NumberZone = zone1;
+                StaticData.Pribor.Devices[1].Type = Device.EnTypeDevice.IP_D;
+                StaticData.Pribor.Devices[1].NumberZone = zone2;
+                program.Control<UsDeviceList>("usDeviceList1").UpdateAllItems(false);
+            });
+        }
+
         void WaitQueueEmpty()
         {
             ProgramFixture.WaitFor(() => StaticData.usbObject.CountPacketToList() <= 1);
@@ -343,14 +358,7 @@ namespace Sytatia.Tests
             Assert.Equal(30, program.OnUi(() => program.Control<NumericUpDown>("nudDelayOut", panel).Value));
 
             // два устройства зоны выбраны (Ctrl+щелчок): зона снята, и Отмена при этом завершает изменение
-            program.OnUi(() =>
-            {
-                StaticData.Pribor.Devices[0].Type = Device.EnTypeDevice.IP_D;
-                StaticData.Pribor.Devices[0].NumberZone = 5;
-                StaticData.Pribor.Devices[1].Type = Device.EnTypeDevice.IP_D;
-                StaticData.Pribor.Devices[1].NumberZone = 5;
-                program.Control<UsDeviceList>("usDeviceList1").UpdateAllItems(false);
-            });
+            PlaceTwoDetectors(5, 5);
             ClickZone(5);
             ClickBlock("contentBlockTaktic", "btMove");
             UsItemDeviceList[] devices = program.OnUi(() => program.Control<UsDeviceList>("usDeviceList1").GetVisibleItems().ToArray());
@@ -367,14 +375,7 @@ namespace Sytatia.Tests
         [Fact]
         public void ZoneClickFiltersTheListsAndAllZonesCanBeSelected()
         {
-            program.OnUi(() =>
-            {
-                StaticData.Pribor.Devices[0].Type = Device.EnTypeDevice.IP_D;
-                StaticData.Pribor.Devices[0].NumberZone = 6;
-                StaticData.Pribor.Devices[1].Type = Device.EnTypeDevice.IP_D;
-                StaticData.Pribor.Devices[1].NumberZone = 7;
-                program.Control<UsDeviceList>("usDeviceList1").UpdateAllItems(false);
-            });
+            PlaceTwoDetectors(6, 7);
             UsDeviceList list = program.Control<UsDeviceList>("usDeviceList1");
 
             ClickZone(7);
