@@ -647,7 +647,6 @@ namespace Sytatia
         {
             if ((usbObject.CountPacketToList() < 6) && (CountCMDforPercent != 0))
             {
-                Application.DoEvents();
                 CountCMDforPercent = 0;
                 progressBar1.Value = 100;
                 if (progressBar1.Visible)
