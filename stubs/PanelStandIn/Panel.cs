@@ -59,6 +59,7 @@ namespace PanelStandIn
         public SortedDictionary<int, byte[]> Firmware { get; } = new SortedDictionary<int, byte[]>();
         public bool ModeProgramming { get; private set; }
         public int RestartCount { get; private set; }
+        bool modeToReport;
         readonly Dictionary<(int, int), byte[]> measures = new Dictionary<(int, int), byte[]>();
         readonly Dictionary<(int, int), byte> parameters = new Dictionary<(int, int), byte>();
         readonly List<byte[]> journal = new List<byte[]>();
@@ -225,14 +226,17 @@ namespace PanelStandIn
             {
                 case AkpFunc:
                     // {1}: begin programming, {2}: end it, both acknowledged; any other function
-                    // asks the mode, and the panel in programming mode reports it with an AKP FUNC
-                    // answer
+                    // (the idle test) is acknowledged too, except the first one after the panel
+                    // entered programming mode: that one it answers with an AKP FUNC report of the mode
                     if (args[0] == FuncProgrammingBegin || args[0] == FuncProgrammingEnd)
                     {
+                        modeToReport = args[0] == FuncProgrammingBegin && (modeToReport || !ModeProgramming);
                         ModeProgramming = args[0] == FuncProgrammingBegin;
                         return Report(Ok);
                     }
-                    return ModeProgramming ? Akp(AkpFunc, args[0]) : Report(Ok);
+                    bool report = modeToReport;
+                    modeToReport = false;
+                    return report ? Akp(AkpFunc, args[0]) : Report(Ok);
                 case AkpAdd:
                     // {zone, number}: acknowledged; APPLY finds the device by the record the write stores
                     return Report(Ok);

@@ -20,7 +20,8 @@ namespace Sytatia.Tests
         public Panel Panel;
         public string IndicatorWithoutPanel;
         public bool MenuAndBlocksShown;
-        int connectionCount;
+        // число перезапусков прибора на момент последнего подключения программы к нему
+        int restartsAtConnection = -1;
         DateTime lastSend, lastAnswer;
         readonly Thread ui;
 
@@ -28,7 +29,7 @@ namespace Sytatia.Tests
         {
             string dataFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             Environment.SetEnvironmentVariable("PANEL_STANDIN", dataFile);
-            StaticData.usbObject.Connection += () => connectionCount++;
+            StaticData.usbObject.Connection += () => restartsAtConnection = Panel?.RestartCount ?? -1;
             StaticData.usbObject.DataSend += x => lastSend = DateTime.Now;
             ui = new Thread(() =>
             {
@@ -200,7 +201,6 @@ namespace Sytatia.Tests
         public void WaitRestart(int restartCount, Form dialog = null)
         {
             WaitFor(() => Panel.RestartCount > restartCount, 120000);
-            int connections = connectionCount;
             WaitFor(() =>
             {
                 // запись передает и время прибора (программа сообщает об установке времени), и
@@ -212,9 +212,9 @@ namespace Sytatia.Tests
                         box.DialogResult = DialogResult.OK;
                 });
                 // окно, из которого начата запись, закрывается, когда прибор снова на связи
-                if (connectionCount > connections && dialog != null)
+                if (restartsAtConnection > restartCount && dialog != null)
                     OnUi(dialog.Close);
-                return connectionCount > connections && StaticData.usbObject.IsConnect && OnUi(() => Control<Button>("btRead").Enabled);
+                return restartsAtConnection > restartCount && StaticData.usbObject.IsConnect && OnUi(() => Control<Button>("btRead").Enabled);
             });
         }
 
