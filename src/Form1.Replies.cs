@@ -30,10 +30,9 @@ using Sytatia.MyControls.ReleList;
 namespace Sytatia
 {
     public partial class Form1 : Form
-
+    {
         #region Чтение от контроллера
 
-    {
         /// <summary>
         /// Central handler for one received packet. Nearly every branch reads
         /// StaticData.usbObject.LastSendPacket, so it relies on that field still holding the
