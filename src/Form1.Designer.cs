@@ -63,7 +63,7 @@ namespace Sytatia
             this.btWriteFromFile = new System.Windows.Forms.Button();
             this.timerTime = new System.Windows.Forms.Timer(this.components);
             this.panelMenuTop = new System.Windows.Forms.Panel();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.llAbout = new System.Windows.Forms.LinkLabel();
             this.panelAlgoritm = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.cbAlgoritmFire = new System.Windows.Forms.ComboBox();
@@ -508,7 +508,7 @@ namespace Sytatia
             this.toolTip1.SetToolTip(this.btResetConfig, "Данная функция приведет прибор и подключенные к нему адресные устройства к завод" +
         "ским установкам");
             this.btResetConfig.UseVisualStyleBackColor = true;
-            this.btResetConfig.Click += new System.EventHandler(this.bt_Click);
+            this.btResetConfig.Click += new System.EventHandler(this.btResetConfig_Click);
             // 
             // btRS485
             // 
@@ -709,7 +709,7 @@ namespace Sytatia
             this.panelMenuTop.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.panelMenuTop.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
-            this.panelMenuTop.Controls.Add(this.linkLabel1);
+            this.panelMenuTop.Controls.Add(this.llAbout);
             this.panelMenuTop.Controls.Add(this.panelAlgoritm);
             this.panelMenuTop.Controls.Add(this.btWriteSoft);
             this.panelMenuTop.Controls.Add(this.btRead);
@@ -724,17 +724,17 @@ namespace Sytatia
             this.panelMenuTop.Size = new System.Drawing.Size(1286, 32);
             this.panelMenuTop.TabIndex = 7;
             // 
-            // linkLabel1
+            // llAbout
             // 
-            this.linkLabel1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(1201, 9);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(75, 13);
-            this.linkLabel1.TabIndex = 48;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "О программе";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.llAbout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.llAbout.AutoSize = true;
+            this.llAbout.Location = new System.Drawing.Point(1201, 9);
+            this.llAbout.Name = "llAbout";
+            this.llAbout.Size = new System.Drawing.Size(75, 13);
+            this.llAbout.TabIndex = 48;
+            this.llAbout.TabStop = true;
+            this.llAbout.Text = "О программе";
+            this.llAbout.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llAbout_LinkClicked);
             // 
             // panelAlgoritm
             // 

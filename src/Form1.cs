@@ -124,7 +124,7 @@ namespace Sytatia
         private System.Windows.Forms.ComboBox cbAlgoritmFire;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panelAlgoritm;
-        private System.Windows.Forms.LinkLabel linkLabel1;
+        private System.Windows.Forms.LinkLabel llAbout;
         private System.Windows.Forms.Button btResetConfig;
         private System.Windows.Forms.Button btDkp42;
         private System.Windows.Forms.Button btDkp41;
@@ -440,7 +440,7 @@ namespace Sytatia
             sett.ShowDialog();
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void llAbout_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             DialogForm.About form = new DialogForm.About();
             form.ShowDialog();
@@ -451,7 +451,7 @@ namespace Sytatia
         /// called, then the views are refreshed so they show the defaults, and only then WriteData
         /// sends the configuration to the panel.
         /// </summary>
-        private void bt_Click(object sender, EventArgs e)
+        private void btResetConfig_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Вы действительно хотите привести прибор и подключенные к нему адресные устройства к заводским установкам? Дождитесь завершения операции.", LibraryVMV.Classes.StaticData.NameProgramm, MessageBoxButtons.YesNo) == DialogResult.Yes)
             {

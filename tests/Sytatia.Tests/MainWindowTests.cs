@@ -146,7 +146,7 @@ namespace Sytatia.Tests
             int restarts = program.Panel.RestartCount;
             program.Panel.Block(151 + 9)[5] = 0x6E;
 
-            program.Click("bt_Click", program.Control<Button>("btResetConfig"));
+            program.Click("btResetConfig_Click", program.Control<Button>("btResetConfig"));
             program.AnswerMessageBox("заводским установкам", DialogResult.Yes);
 
             program.WaitRestart(restarts);
@@ -190,7 +190,7 @@ namespace Sytatia.Tests
             Form state = program.WaitForm<FSelectState>();
             program.OnUi(state.Close);
 
-            program.Click("linkLabel1_LinkClicked", program.Control<LinkLabel>("linkLabel1"));
+            program.Click("llAbout_LinkClicked", program.Control<LinkLabel>("llAbout"));
             Form about = program.WaitForm<About>();
             Assert.Contains("Версия прошивки прибора: 1.3", program.OnUi(() => string.Join(" ", about.Controls.Cast<Control>().Select(x => x.Text))));
             program.OnUi(about.Close);

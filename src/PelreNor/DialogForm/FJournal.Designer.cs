@@ -50,10 +50,10 @@ namespace PelreNor.DialogForm
             this.label3 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.button3 = new System.Windows.Forms.Button();
+            this.btLast500 = new System.Windows.Forms.Button();
             this.btLast50 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btLast1000 = new System.Windows.Forms.Button();
+            this.btLastAll = new System.Windows.Forms.Button();
             this.btLast100 = new System.Windows.Forms.Button();
             this.btLast200 = new System.Windows.Forms.Button();
             this.label4 = new System.Windows.Forms.Label();
@@ -441,10 +441,10 @@ namespace PelreNor.DialogForm
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.button3);
+            this.groupBox1.Controls.Add(this.btLast500);
             this.groupBox1.Controls.Add(this.btLast50);
-            this.groupBox1.Controls.Add(this.button2);
-            this.groupBox1.Controls.Add(this.button1);
+            this.groupBox1.Controls.Add(this.btLast1000);
+            this.groupBox1.Controls.Add(this.btLastAll);
             this.groupBox1.Controls.Add(this.btLast100);
             this.groupBox1.Controls.Add(this.btLast200);
             this.groupBox1.Dock = System.Windows.Forms.DockStyle.Top;
@@ -454,16 +454,16 @@ namespace PelreNor.DialogForm
             this.groupBox1.TabIndex = 14;
             this.groupBox1.TabStop = false;
             // 
-            // button3
+            // btLast500
             // 
-            this.button3.Location = new System.Drawing.Point(19, 48);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(41, 23);
-            this.button3.TabIndex = 0;
-            this.button3.Tag = "500";
-            this.button3.Text = "500";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.btLastEvent_Click);
+            this.btLast500.Location = new System.Drawing.Point(19, 48);
+            this.btLast500.Name = "btLast500";
+            this.btLast500.Size = new System.Drawing.Size(41, 23);
+            this.btLast500.TabIndex = 0;
+            this.btLast500.Tag = "500";
+            this.btLast500.Text = "500";
+            this.btLast500.UseVisualStyleBackColor = true;
+            this.btLast500.Click += new System.EventHandler(this.btLastEvent_Click);
             // 
             // btLast50
             // 
@@ -476,27 +476,27 @@ namespace PelreNor.DialogForm
             this.btLast50.UseVisualStyleBackColor = true;
             this.btLast50.Click += new System.EventHandler(this.btLastEvent_Click);
             // 
-            // button2
+            // btLast1000
             // 
-            this.button2.Location = new System.Drawing.Point(71, 48);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(41, 23);
-            this.button2.TabIndex = 1;
-            this.button2.Tag = "1000";
-            this.button2.Text = "1000";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.btLastEvent_Click);
+            this.btLast1000.Location = new System.Drawing.Point(71, 48);
+            this.btLast1000.Name = "btLast1000";
+            this.btLast1000.Size = new System.Drawing.Size(41, 23);
+            this.btLast1000.TabIndex = 1;
+            this.btLast1000.Tag = "1000";
+            this.btLast1000.Text = "1000";
+            this.btLast1000.UseVisualStyleBackColor = true;
+            this.btLast1000.Click += new System.EventHandler(this.btLastEvent_Click);
             // 
-            // button1
+            // btLastAll
             // 
-            this.button1.Location = new System.Drawing.Point(120, 48);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(41, 23);
-            this.button1.TabIndex = 2;
-            this.button1.Tag = "2000";
-            this.button1.Text = "Все";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.btLastEvent_Click);
+            this.btLastAll.Location = new System.Drawing.Point(120, 48);
+            this.btLastAll.Name = "btLastAll";
+            this.btLastAll.Size = new System.Drawing.Size(41, 23);
+            this.btLastAll.TabIndex = 2;
+            this.btLastAll.Tag = "2000";
+            this.btLastAll.Text = "Все";
+            this.btLastAll.UseVisualStyleBackColor = true;
+            this.btLastAll.Click += new System.EventHandler(this.btLastEvent_Click);
             // 
             // btLast100
             // 
@@ -772,9 +772,9 @@ namespace PelreNor.DialogForm
         private System.Windows.Forms.Button btClearJournal;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Button button3;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btLast500;
+        private System.Windows.Forms.Button btLast1000;
+        private System.Windows.Forms.Button btLastAll;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.CheckBox chbFire;
         private System.Windows.Forms.Button btLegend;
