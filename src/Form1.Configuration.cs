@@ -995,7 +995,7 @@ namespace Sytatia
             #region ADD BLOCK
             // For type byte 10, a separate check for free block places runs before the free-slot
             // search for that type.
-            if (packet.Data[5] == 10 && !BlockExtension.StaticBlock.IsFreePlaceBlock(StaticData.Pribor.Blocks))
+            if ((BlockExtension.EnTypeBlockExtension)packet.Data[5] == BlockExtension.EnTypeBlockExtension.BlockKey && !BlockExtension.StaticBlock.IsFreePlaceBlock(StaticData.Pribor.Blocks))
             {
                 MessageBox.Show("Достигнуто максимальное количество БР.", StaticData.NameProgramm);
                 return;

@@ -1203,7 +1203,7 @@ namespace Sytatia
         private void contentBlockRele_ClickAddEvent(object sender)
         {
             ActivationBlockRele();
-            ClickButtonAction = 31;
+            ClickButtonAction = (int)StateClickButton.AddRele;
             contentBlockRele.ActivateControl();
             DrawNameCaption(contentBlockRele, EnTypeMode.Add);
             contentBlockRele.TextInfo = StaticText.PanelAddRele;
@@ -1242,7 +1242,7 @@ namespace Sytatia
                 contentBlockRele.ResetStateLinkView(true);
                 return;
             }
-            ClickButtonAction = 32;
+            ClickButtonAction = (int)StateClickButton.EditRele;
             contentBlockRele.ActivateControl();
             DrawNameCaption(contentBlockRele, EnTypeMode.Edit);
             contentBlockRele.TextInfo = StaticText.PanelMoveRele;

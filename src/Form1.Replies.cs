@@ -152,7 +152,7 @@ namespace Sytatia
                                 // is not sent again.
                                 if (StaticData.usbObject.listPackedForce.Count != 0)
                                 {
-                                    if (((UsbPacket) StaticData.usbObject.listPackedForce.Peek()).Cmd ==
+                                    if (StaticData.usbObject.listPackedForce.Peek().Cmd ==
                                         UsbPacket.EnTypePacket.CodeClear)
                                     {
                                         StaticData.usbObject.DeleteLastItemForse();
@@ -204,9 +204,8 @@ namespace Sytatia
                                     // been acknowledged.
                                     if (StaticData.usbObject.listPackedForce.Count != 0)
                                     {
-                                        if (((UsbPacket) StaticData.usbObject.listPackedForce.Peek()).CmdCommand ==
-                                            UsbPacket.EnTypePacketCommand.CMD_AKP_ADD || ((UsbPacket) StaticData
-                                                .usbObject.listPackedForce.Peek()).CmdCommand ==
+                                        if (StaticData.usbObject.listPackedForce.Peek().CmdCommand ==
+                                            UsbPacket.EnTypePacketCommand.CMD_AKP_ADD || StaticData.usbObject.listPackedForce.Peek().CmdCommand ==
                                             UsbPacket.EnTypePacketCommand.CMD_AKP_ADD_DEV)
                                         {
                                             StaticData.usbObject.DeleteLastItemForse();
@@ -276,7 +275,7 @@ namespace Sytatia
                         // it is just acknowledged.
                         if (currentPacket.Address == StaticData.usbObject.LastSendPacket.Address)
                         {
-                            UsbPacket packetAmout = (UsbPacket) StaticData.usbObject.listPacked.Peek();
+                            UsbPacket packetAmout = StaticData.usbObject.listPacked.Peek();
                             if (currentPacket.Address == packetAmout.Address)
                             {
                                 PacketOkDelete();
@@ -444,7 +443,7 @@ namespace Sytatia
 
                         if (currentPacket.Address4 == StaticData.usbObject.LastSendPacket.Address4)
                         {
-                            var flashPacket = (UsbPacket)StaticData.usbObject.listPacked.Peek();
+                            var flashPacket = StaticData.usbObject.listPacked.Peek();
                             if (currentPacket.Address4 == flashPacket.Address4)
                             {
                                 PacketOkDelete();

@@ -749,13 +749,13 @@ namespace Sytatia
         private void UsbObject_DataSend(byte[] data)
         {
             WriteLog.ConsoleWriteLine("UsbObject_DataSend()", true);
-            if (data[2] == 0x1E && data[3] == 0x01)//Выполнить действие - запись
+            if (data[2] == (byte)EnTypePacket.AKP && data[3] == (byte)EnTypePacketCommand.CMD_AKP_APPLY)//Выполнить действие - запись
             {
                 LibraryVMV.Classes.StaticData.usbObject.SetSleepResend(10000);
             }
             // This command sets the interval back to 1000 and returns early, so
             // flagCountPercentTemp is left unchanged for it.
-            if (data[2] == 0xCB)
+            if (data[2] == (byte)EnTypePacket.FlashWrite)
             {
                 LibraryVMV.Classes.StaticData.usbObject.SetSleepResend(1000);
                 return;
