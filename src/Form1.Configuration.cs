@@ -495,23 +495,23 @@ namespace Sytatia
                     zone.SetDefaultParammFull();
                     continue;
                 }
-                var seSecure = new bool?();
-                var seFire = new bool?();
+                var hasSecure = new bool?();
+                var hasFire = new bool?();
                 foreach (Device device in devices)
                 {
                     switch (Device.StaticDevice.GetTypeZoneByDevice(device.Type))
                     {
                         case Zone.EnTypeZone.Fire:
-                            seFire = true;
+                            hasFire = true;
                             break;
                         case Zone.EnTypeZone.Secure:
-                            seSecure = true;
+                            hasSecure = true;
                             break;
                     }
                 }
-                if (seFire == null)
+                if (hasFire == null)
                     zone.SetDefaultParammFire();
-                if (seSecure == null)
+                if (hasSecure == null)
                     zone.SetDefaultParammSecure();
             }
         }
@@ -819,10 +819,10 @@ namespace Sytatia
             // Each selected key is deleted in the model and its row repainted; the list itself is
             // not rebuilt here.
             var usKeyListSelected = usKeyList1.GetSelectItemAll();
-            foreach (UsItemKeyList currentDevice in usKeyListSelected)
+            foreach (UsItemKeyList currentKey in usKeyListSelected)
             {
-                currentDevice.CurrentKey.DeleteKey();
-                currentDevice.Invalidate();
+                currentKey.CurrentKey.DeleteKey();
+                currentKey.Invalidate();
             }
         }
 

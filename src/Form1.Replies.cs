@@ -275,8 +275,8 @@ namespace Sytatia
                         // it is just acknowledged.
                         if (currentPacket.Address == StaticData.usbObject.LastSendPacket.Address)
                         {
-                            UsbPacket packetAmout = StaticData.usbObject.listPacked.Peek();
-                            if (currentPacket.Address == packetAmout.Address)
+                            UsbPacket paramPacket = StaticData.usbObject.listPacked.Peek();
+                            if (currentPacket.Address == paramPacket.Address)
                             {
                                 PacketOkDelete();
                             }
@@ -942,8 +942,8 @@ namespace Sytatia
                     // accepts any device; otherwise every moved device must map to the same type.
                     Zone.EnTypeZone typeZone = Zone.ZoneStaticClass.GetTypeZone(StaticData.Pribor.Devices, item.CurrentZone.Number);
 
-                    UsItemDeviceList s = selectItems.Find(x => StaticDevice.GetTypeZoneByDevice(x.CurrentDevice.Type) != typeZone);
-                    if (typeZone != Zone.EnTypeZone.None && s != null)
+                    UsItemDeviceList mismatch = selectItems.Find(x => StaticDevice.GetTypeZoneByDevice(x.CurrentDevice.Type) != typeZone);
+                    if (typeZone != Zone.EnTypeZone.None && mismatch != null)
                     {
                         // Following the branches, a Secure zone gives the SecureNeedSecure message
                         // and any other non-empty type gives FireNeedFire.

@@ -153,9 +153,9 @@ namespace Sytatia
             // and gives "1, 3".
             for (int i = 0; i < MaskZone.Length * 8; i++)
             {
-                int test1 = i / 8;
-                int test2 = i - (test1) * 8;
-                if (BitOperation.GetValueFromByte(MaskZone[test1], test2, 1) != 0)
+                int indByte = i / 8;
+                int indbit = i - indByte * 8;
+                if (BitOperation.GetValueFromByte(MaskZone[indByte], indbit, 1) != 0)
                 {
                     buf = buf + (i + 1).ToString() + ", ";
                 }
@@ -202,9 +202,9 @@ namespace Sytatia
             // bit 1 of MaskZone[1]. Zones 1 to 64 fit the 8-byte mask, and larger numbers index
             // past it and throw.
             zone--;
-            int test1 = zone / 8;
-            int test2 = zone - (test1) * 8;
-            if (BitOperation.GetValueFromByte(MaskZone[test1], test2, 1) == 1)
+            int indByte = zone / 8;
+            int indbit = zone - indByte * 8;
+            if (BitOperation.GetValueFromByte(MaskZone[indByte], indbit, 1) == 1)
             {
                 return true;
             }
@@ -222,11 +222,11 @@ namespace Sytatia
             // bit, the answer is true, otherwise false. The remaining bits are not checked.
             for (int i = 0; i < maskZone.Length * 8; i++) // перебираем маску зоны входную
             {
-                int test1 = i / 8;
-                int test2 = i - (test1) * 8;
-                if (BitOperation.GetValueFromByte(maskZone[test1], test2, 1) == 1) // если в нашей маске установлен бит 
+                int indByte = i / 8;
+                int indbit = i - indByte * 8;
+                if (BitOperation.GetValueFromByte(maskZone[indByte], indbit, 1) == 1) // если в нашей маске установлен бит 
                 {
-                    if (BitOperation.GetValueFromByte(MaskZone[test1], test2, 1) == 1) // значит проверяем бит в маске текущего ключа
+                    if (BitOperation.GetValueFromByte(MaskZone[indByte], indbit, 1) == 1) // значит проверяем бит в маске текущего ключа
                     {
                         return true; // если ключ имеет бит на введенную зону, то разрешить вход                           
                     }
@@ -250,9 +250,9 @@ namespace Sytatia
             // Zone is 1-based, as in IsZoneToKey(int). Zone 9 sets bit 0 of MaskZone[1], and
             // zones 1 to 64 fit the mask.
             zone--;
-            int test1 = zone / 8;
-            int test2 = zone - (test1) * 8;
-            MaskZone[test1] = BitOperation.SetValueToByte(MaskZone[test1], value ? 1 : 0, test2);
+            int indByte = zone / 8;
+            int indbit = zone - indByte * 8;
+            MaskZone[indByte] = BitOperation.SetValueToByte(MaskZone[indByte], value ? 1 : 0, indbit);
         }
 
         /// <summary>

@@ -286,10 +286,9 @@ namespace Sytatia
             AddBlocks(BlockSetting.EnTypeBlock.TextDevice, 1072, 1272);
             AddBlocks(BlockSetting.EnTypeBlock.TextKeys, 1272, 1526);
         }
-        public void AddBlocks(BlockSetting.EnTypeBlock type, int address, int count = 1)
+        public void AddBlocks(BlockSetting.EnTypeBlock type, int address, int addressRight = 1)
         {
-            ListBlocksSetting.Where(x => x.TypeBlock == type).ToList();
-            BlockSetting blockSetting = new BlockSetting(type, address, count);
+            BlockSetting blockSetting = new BlockSetting(type, address, addressRight);
             ListBlocksSetting.Add(blockSetting);
         }
         /// <summary>
@@ -485,9 +484,9 @@ namespace Sytatia
                     // InPower and CB sections instead.
                     if (block.GetTypeBlock() == BlockExtension.EnTypeBlockExtension.BlockRele && block.Address == 0)
                         continue;
-                    byte[] deviceProp = block.GetBytes(new byte[StaticData.usbObject.SizeBlockDataNoAddress], true);
-                    Array.Copy(deviceProp, 0, arrayBlock, offset, deviceProp.Length);
-                    offset += deviceProp.Length;
+                    byte[] blockProp = block.GetBytes(new byte[StaticData.usbObject.SizeBlockDataNoAddress], true);
+                    Array.Copy(blockProp, 0, arrayBlock, offset, blockProp.Length);
+                    offset += blockProp.Length;
                 }
             }
             SetDataToByteArray(arrayBlock, BlockSetting.EnTypeBlock.DopBlocks);
@@ -509,9 +508,9 @@ namespace Sytatia
                     BlockExtension block = Blocks.Find(x => x.Address == channel.NumberModule);
                     if (block != null)
                     {
-                        byte[] keyProp = channel.GetBytes(block, new byte[StaticData.usbObject.SizeBlockDataNoAddress], true);
-                        Array.Copy(keyProp, 0, arrayBlock, offset, keyProp.Length);
-                        offset += keyProp.Length;
+                        byte[] channelProp = channel.GetBytes(block, new byte[StaticData.usbObject.SizeBlockDataNoAddress], true);
+                        Array.Copy(channelProp, 0, arrayBlock, offset, channelProp.Length);
+                        offset += channelProp.Length;
                     }
                 }
             }
@@ -845,27 +844,27 @@ namespace Sytatia
             {
                 offset = 0;
 
-                foreach (BlockExtension channel in Blocks)
+                foreach (BlockExtension block in Blocks)
                 {
-                    if (channel.GetTypeBlock() == BlockExtension.EnTypeBlockExtension.BlockRele && channel.Address == 0)
+                    if (block.GetTypeBlock() == BlockExtension.EnTypeBlockExtension.BlockRele && block.Address == 0)
                         continue;
-                    byte[] channelArray = new byte[StaticData.usbObject.SizeBlockDataNoAddress];
-                    if (channel.Address == address)
+                    byte[] blockArray = new byte[StaticData.usbObject.SizeBlockDataNoAddress];
+                    if (block.Address == address)
                     {
-                        Array.Copy(arrayBlock, offset, channelArray, 0, channelArray.Length);
+                        Array.Copy(arrayBlock, offset, blockArray, 0, blockArray.Length);
                         // A temporary block parses the slot only to get the address stored in it.
                         // The block found at that address is then cleared and refilled from the
                         // same bytes.
-                        BlockExtension channel2 = new BlockExtension();
-                        channel2.FillObject(channelArray, ChannelConnection);
-                        BlockExtension channel1 = BlockExtension.StaticBlock.GetBlockByAddress(StaticData.Pribor.Blocks, channel2.Address);
-                        if (channel1 != null)
+                        BlockExtension blockRead = new BlockExtension();
+                        blockRead.FillObject(blockArray, ChannelConnection);
+                        BlockExtension block1 = BlockExtension.StaticBlock.GetBlockByAddress(StaticData.Pribor.Blocks, blockRead.Address);
+                        if (block1 != null)
                         {
-                            channel1.Delete();
-                            channel1.FillObject(channelArray, ChannelConnection);
+                            block1.Delete();
+                            block1.FillObject(blockArray, ChannelConnection);
                         }
                     }
-                    offset += channelArray.Length;
+                    offset += blockArray.Length;
                 }
             }
             #endregion

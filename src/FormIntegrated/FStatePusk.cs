@@ -289,19 +289,19 @@ namespace Sytatia.FormIntegrated
         //обработка события клика по кнопке сохранить в файл
         private void btSaveToFile_Click(object sender, EventArgs e)
         {
-            SelectTypeFile d = new SelectTypeFile();
-            if (d.ShowDialog() == DialogResult.OK)
+            SelectTypeFile selectTypeFile = new SelectTypeFile();
+            if (selectTypeFile.ShowDialog() == DialogResult.OK)
             {
-                switch (d.TypeFile)
+                switch (selectTypeFile.TypeFile)
                 {
                     // A dialog that returns OK without a file type writes nothing.
                     case EnTypeFile.None:
                         return;
                     case EnTypeFile.CSV:
-                        SaveCSV(d.Path, d.NameFile);
+                        SaveCSV(selectTypeFile.Path, selectTypeFile.NameFile);
                         break;
                     case EnTypeFile.TXT:
-                        SaveTxt(d.Path, d.NameFile);
+                        SaveTxt(selectTypeFile.Path, selectTypeFile.NameFile);
                         break;
                 }
             }
@@ -348,10 +348,10 @@ namespace Sytatia.FormIntegrated
         {
             try
             {
-                int str = 1;
+                int row = 1;
 
                 List<UsItemPusk> list = GetListItemsPusk();
-                // One line for the header plus one per row; str starts at 1 so rows fill in after
+                // One line for the header plus one per row; row starts at 1 so rows fill in after
                 // the header.
                 string[] array = new string[list.Count + 1];
 
@@ -409,9 +409,9 @@ namespace Sytatia.FormIntegrated
                     }
                     n2 += "\t";
 
-                    array[str] = n0 + n1 + n2;
+                    array[row] = n0 + n1 + n2;
 
-                    str++;
+                    row++;
                 }
                 // WriteAllLines creates the file or overwrites an existing one.
                 File.WriteAllLines(path + "\\" + name + ".txt", array);

@@ -692,16 +692,16 @@ namespace PelreNor.DialogForm
         /// </summary>
         private void btSaveToFile_Click(object sender, EventArgs e)
         {
-            SelectTypeFile str = new SelectTypeFile();
-            if (str.ShowDialog() == DialogResult.OK)
+            SelectTypeFile selectTypeFile = new SelectTypeFile();
+            if (selectTypeFile.ShowDialog() == DialogResult.OK)
             {
-                switch (str.TypeFile)
+                switch (selectTypeFile.TypeFile)
                 {
                     case EnTypeFile.CSV:
-                        SaveCSV(str.Path, str.NameFile);
+                        SaveCSV(selectTypeFile.Path, selectTypeFile.NameFile);
                         break;
                     case EnTypeFile.TXT:
-                        SaveTxt(str.Path, str.NameFile);
+                        SaveTxt(selectTypeFile.Path, selectTypeFile.NameFile);
                         break;
                     default:
                         break;
