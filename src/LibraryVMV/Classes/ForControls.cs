@@ -1,5 +1,5 @@
 /*
- * Filling and selecting ComboBoxes that hold ExtensionClassis.NV items.
+ * Filling and selecting ComboBoxes that hold NV<int> items.
  */
 using System.Windows.Forms;
 
@@ -10,8 +10,8 @@ namespace LibraryVMV.Classes
         public static void FillComboboxNo0Yes1(ComboBox comboBox)
         {
             comboBox.Items.Clear();
-            comboBox.Items.Add(new ExtensionClassis.NV("Нет", 0));
-            comboBox.Items.Add(new ExtensionClassis.NV("Да", 1));
+            comboBox.Items.Add(new NV<int>("Нет", 0));
+            comboBox.Items.Add(new NV<int>("Да", 1));
         }
 
         /// <summary>

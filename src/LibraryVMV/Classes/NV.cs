@@ -23,14 +23,4 @@ namespace LibraryVMV.Classes
             return Name;
         }
     }
-
-    public static class ExtensionClassis
-    {
-        public class NV : NV<int>
-        {
-            public NV(string name, int value) : base(name, value)
-            {
-            }
-        }
-    }
 }

@@ -84,15 +84,15 @@ namespace Sytatia.MyControls.ReleList
         {
             // Clearing first stops repeated DrawForm calls from adding duplicate items.
             cbControlLineAdress.Items.Clear();
-            cbControlLineAdress.Items.Add(new ExtensionClassis.NV("Кольцо", 0));
-            cbControlLineAdress.Items.Add(new ExtensionClassis.NV("Лучи", 1));
+            cbControlLineAdress.Items.Add(new NV<int>("Кольцо", 0));
+            cbControlLineAdress.Items.Add(new NV<int>("Лучи", 1));
 
             cbControlLineTM.Items.Clear();
             // The values are inverted relative to the wording: "Да" is 0, which SaveData stores as
             // false. The Paint handler follows the same rule and shows "Да" when ControlLineTM is
             // false.
-            cbControlLineTM.Items.Add(new ExtensionClassis.NV("Да", 0));
-            cbControlLineTM.Items.Add(new ExtensionClassis.NV("Нет", 1));
+            cbControlLineTM.Items.Add(new NV<int>("Да", 0));
+            cbControlLineTM.Items.Add(new NV<int>("Нет", 1));
 
             ForControls.FillComboboxNo0Yes1(cbIn1);
             ForControls.FillComboboxNo0Yes1(cbIn2);
@@ -163,11 +163,11 @@ namespace Sytatia.MyControls.ReleList
             // Each cast reads the selected item, so every combo must already have a selection from
             // DrawForm. A null SelectedItem would throw here. Item value 0 becomes false and 1
             // becomes true; for example, Кольцо (0) stores false.
-            CurrentBlock.ControlLineAdress = Convert.ToBoolean(((ExtensionClassis.NV)cbControlLineAdress.SelectedItem).Value);
-            CurrentBlock.ControlLineTM = Convert.ToBoolean(((ExtensionClassis.NV)cbControlLineTM.SelectedItem).Value);
-            CurrentBlock.OutDKP.Out1 = Convert.ToBoolean(((ExtensionClassis.NV)cbIn1.SelectedItem).Value);
-            CurrentBlock.OutDKP.Out2 = Convert.ToBoolean(((ExtensionClassis.NV)cbIn2.SelectedItem).Value);
-            CurrentBlock.OutDKP.Out3 = Convert.ToBoolean(((ExtensionClassis.NV)cbIn3.SelectedItem).Value);
+            CurrentBlock.ControlLineAdress = Convert.ToBoolean(((NV<int>)cbControlLineAdress.SelectedItem).Value);
+            CurrentBlock.ControlLineTM = Convert.ToBoolean(((NV<int>)cbControlLineTM.SelectedItem).Value);
+            CurrentBlock.OutDKP.Out1 = Convert.ToBoolean(((NV<int>)cbIn1.SelectedItem).Value);
+            CurrentBlock.OutDKP.Out2 = Convert.ToBoolean(((NV<int>)cbIn2.SelectedItem).Value);
+            CurrentBlock.OutDKP.Out3 = Convert.ToBoolean(((NV<int>)cbIn3.SelectedItem).Value);
         }
 
         public delegate void ClickItemD(UsItemReleDop sender);
