@@ -119,13 +119,12 @@ namespace Sytatia.MyControls.PanelZone
                 return;
             }
 
-            // h is the number of columns and v the number of rows.
-            int h = (StaticData.CountZone == 50 ? 10 : 6);
-            int v = (StaticData.CountZone == 50 ? 5 : 4);
+            int columns = (StaticData.CountZone == 50 ? 10 : 6);
+            int rows = (StaticData.CountZone == 50 ? 5 : 4);
 
             // Height is the grid height plus 2: for 5 rows 5*50 + 4*2 + 2 = 260, for 4 rows 208. A
             // taller parent makes the panel fill it, which requires Parent to be set.
-            this.Height = widthItem * v + shiftBlock * (v - 1) + 2;
+            this.Height = widthItem * rows + shiftBlock * (rows - 1) + 2;
             if (this.Parent.Height > this.Height)
             {
                 this.Height = this.Parent.Height;
@@ -134,8 +133,8 @@ namespace Sytatia.MyControls.PanelZone
             // The margins centre the grid and go negative when the panel is smaller than it. With
             // 10 columns the grid is 518 wide, so a width of 600 gives leftMargin 41. A height of
             // 400 with 5 rows gives topMargin (400 - 36 - 258) / 2 = 53.
-            int leftMargin = (this.Width - (widthItem * h + shiftBlock * (h - 1))) / 2;
-            int topMargin = (this.Height - 36 - (widthItem * v + shiftBlock * (v - 1))) / 2;
+            int leftMargin = (this.Width - (widthItem * columns + shiftBlock * (columns - 1))) / 2;
+            int topMargin = (this.Height - 36 - (widthItem * rows + shiftBlock * (rows - 1))) / 2;
 
             int y = topMargin;
             int x = leftMargin;
@@ -150,7 +149,7 @@ namespace Sytatia.MyControls.PanelZone
                     // Row breaks follow the list index i, not the number of items placed, while x
                     // only moves for placed items. For example, with 50 entries index 46 sits in
                     // column 6, 47 and 48 are skipped, and 49 lands in column 7.
-                    if (i % h == 0 && i != 0)
+                    if (i % columns == 0 && i != 0)
                     {
                         x = leftMargin;
                         y += widthItem + shiftBlock;
@@ -187,7 +186,7 @@ namespace Sytatia.MyControls.PanelZone
                         {
                             item.Location = new Point(x, y);
                             item.IsNotification = true;
-                            item.Width = (h - 1) * widthItem + shiftBlock * (h - 2);
+                            item.Width = (columns - 1) * widthItem + shiftBlock * (columns - 2);
                         }
                     }
 
@@ -301,12 +300,12 @@ namespace Sytatia.MyControls.PanelZone
             {
                 // Every item writes its own bit, 0 when unselected, so the mask reflects the whole
                 // current selection.
-                int zone = item.Select ? 1 : 0;
+                int bitValue = item.Select ? 1 : 0;
 
                 int currentset = (item.CurrentZone.Number - 1) / 8;
                 int currentnumber = item.CurrentZone.Number - 1 - currentset * 8;
 
-                mask[currentset] = BitOperation.SetValueToByte(mask[currentset], zone, currentnumber);
+                mask[currentset] = BitOperation.SetValueToByte(mask[currentset], bitValue, currentnumber);
             }
 
             return mask;
@@ -438,17 +437,17 @@ namespace Sytatia.MyControls.PanelZone
         /// </summary>
         public void ActivationFirstSelect()
         {
-            // flag holds the number of the first selected zone in grid order and stays -1 until
-            // one is found. Every item after it is deselected, and items before it are already
-            // unselected. With no selection nothing changes.
-            int flag = -1;
+            // firstNumber holds the number of the first selected zone in grid order and stays -1
+            // until one is found. Every item after it is deselected, and items before it are
+            // already unselected. With no selection nothing changes.
+            int firstNumber = -1;
             foreach (UsPanelZoneItem ub in Controls.OfType<UsPanelZoneItem>().ToList())
             {
-                if (flag == -1)
+                if (firstNumber == -1)
                 {
                     if (ub.Select)
                     {
-                        flag = ub.CurrentZone.Number;
+                        firstNumber = ub.CurrentZone.Number;
                     }
                 }
                 else

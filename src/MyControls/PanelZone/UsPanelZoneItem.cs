@@ -103,27 +103,27 @@ namespace Sytatia.MyControls.PanelZone
         {
             // The tile shows its zone number, except for the last zone of a 50- or 20-zone
             // configuration, which shows a text label instead.
-            String nmz = CurrentZone.Number.ToString();
+            String text = CurrentZone.Number.ToString();
             if (StaticData.CountZone == 50)
             {
-                nmz = CurrentZone.Number == 50 ? "Оповещения" : CurrentZone.Number.ToString();
+                text = CurrentZone.Number == 50 ? "Оповещения" : CurrentZone.Number.ToString();
             }
             if (StaticData.CountZone == 20)
             {
-                nmz = CurrentZone.Number == 20 ? "Оповещения" : CurrentZone.Number.ToString();
+                text = CurrentZone.Number == 20 ? "Оповещения" : CurrentZone.Number.ToString();
             }
 
             using Font font = new Font(this.Font.FontFamily, 15);
             // The text is centred from its measured size at font size 15. For example, on a
             // 50-pixel tile a text 20 pixels wide starts at 25 - 10 = 15.
-            int leftMargin = this.Width / 2 - (int)e.Graphics.MeasureString(nmz, font).Width / 2;
-            int topMargin = this.Height / 2 - (int)e.Graphics.MeasureString(nmz, font).Height / 2;
+            int leftMargin = this.Width / 2 - (int)e.Graphics.MeasureString(text, font).Width / 2;
+            int topMargin = this.Height / 2 - (int)e.Graphics.MeasureString(text, font).Height / 2;
 
             // The fill and the 4-pixel border take their colours from the zone according to
             // Select, and the text is drawn in black on top.
             e.Graphics.FillRectangle(new SolidBrush(CurrentZone.GetColorFont(Select)), new Rectangle(0, 0, this.Width, this.Height));
             e.Graphics.DrawRectangle(new Pen(CurrentZone.GetColorBorder(Select), 4), new Rectangle(0, 0, this.Width, this.Height));
-            e.Graphics.DrawString(nmz, font, new SolidBrush(Color.Black), new Point(leftMargin, topMargin));
+            e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), new Point(leftMargin, topMargin));
         }
     }
 }

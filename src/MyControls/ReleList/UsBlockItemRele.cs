@@ -88,8 +88,6 @@ namespace Sytatia.MyControls.ReleList
             ListChannel = listChannel;
 
             CurrentBlock = block;
-            int address = CurrentBlock.Address;
-
             // Starts at the caption height plus 2, and each row adds its height plus 4. For
             // example, three 30-pixel rows give 32 + 3 × 34 = 134.
             int heigth = heightCaption + 2;
@@ -166,8 +164,6 @@ namespace Sytatia.MyControls.ReleList
 
         public void UpdateForm()
         {
-            int address = CurrentBlock.Address;
-
             // Redraws the existing rows from their own data and does not add or remove rows.
             foreach (UsItemReleList item in this.Controls.OfType<UsItemReleList>())
             {
@@ -348,8 +344,6 @@ namespace Sytatia.MyControls.ReleList
 
         private void UsBlockItemRele_Paint(object sender, PaintEventArgs e)
         {
-            int address = CurrentBlock.Address;
-
             Color color = Select ? StaticData.ColorsProgramm.ActivationCaption :
                                    StaticData.ColorsProgramm.DeActivationCaption;
 

@@ -52,7 +52,7 @@ namespace Sytatia.MyControls.ReleList
             this.labControlLineTM.Size = new System.Drawing.Size(144, 13);
             this.labControlLineTM.TabIndex = 8;
             this.labControlLineTM.Text = "Контролировать линию ТМ";
-            this.labControlLineTM.Click += new System.EventHandler(this.label19_Click);
+            this.labControlLineTM.Click += new System.EventHandler(this.labControlLineTM_Click);
             // 
             // cbControlLineAdress
             // 

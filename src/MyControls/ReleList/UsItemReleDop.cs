@@ -255,7 +255,7 @@ namespace Sytatia.MyControls.ReleList
             Invalidate();
         }
 
-        private void label19_Click(object sender, EventArgs e)
+        private void labControlLineTM_Click(object sender, EventArgs e)
         {
 
         }

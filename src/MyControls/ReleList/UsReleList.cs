@@ -119,24 +119,24 @@ namespace Sytatia.MyControls.ReleList
         {
             // Redraws blocks in place and adds or removes no controls. A block deleted since
             // DrawForm keeps its control, and only its data is redrawn.
-            foreach (UsBlockItemRele canal in Controls.OfType<UsBlockItemRele>())
+            foreach (UsBlockItemRele itemBlock in Controls.OfType<UsBlockItemRele>())
             {
                 List<ChannelConnect> listChannel = null;
 
                 // A control without CurrentBlock gets the non-deleted channels of module 0.
                 // Otherwise it gets every channel of its address, deleted ones and those with
                 // NumberToModule 0 included, which is wider than the filter in DrawForm.
-                if (canal.CurrentBlock == null)
+                if (itemBlock.CurrentBlock == null)
                 {
                     listChannel = ListChannel.Where(xx => xx.NumberModule == 0 && !xx.IsDelete()).ToList();
                 }
                 else
                 {
-                    listChannel = ListChannel.Where(xx => xx.NumberModule == canal.CurrentBlock.Address).ToList();
+                    listChannel = ListChannel.Where(xx => xx.NumberModule == itemBlock.CurrentBlock.Address).ToList();
                 }
 
 
-                canal.DrawForm(canal.CurrentBlock, listChannel);
+                itemBlock.DrawForm(itemBlock.CurrentBlock, listChannel);
             }
 
             ChangeCountItems?.Invoke(ListBlocks.Where(x => !x.IsDelete()).Count());
@@ -284,9 +284,9 @@ namespace Sytatia.MyControls.ReleList
         private void UsReleList_Resize(object sender, EventArgs e)
         {
             // Keeps every block as wide as the list after each resize.
-            foreach (Control item in Controls.OfType<UsBlockItemRele>().ToList())
+            foreach (UsBlockItemRele item in Controls.OfType<UsBlockItemRele>().ToList())
             {
-                ((UsBlockItemRele)item).Width = this.Width;
+                item.Width = this.Width;
             }
         }
 

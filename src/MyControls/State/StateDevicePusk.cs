@@ -8,9 +8,9 @@ namespace Sytatia.MyControls.State
     {
         public Device CurrentDevice { get; set; }
         public int V1 { get; set; }
-        public int A1 { get; set; }
+        public int Om1 { get; set; }
         public int V2 { get; set; }
-        public int A2 { get; set; }
+        public int Om2 { get; set; }
 
         public StateDevicePusk(Device device)
         {
@@ -25,18 +25,18 @@ namespace Sytatia.MyControls.State
             if (line == 1)
             {
                 V1 = data[1];
-                A1 = data[2];
+                Om1 = data[2];
             }
             if (line == 2)
             {
                 V2 = data[1];
-                A2 = data[2];
+                Om2 = data[2];
             }
         }
 
         public void SetDefault()
         {
-            V1 = A1 = V2 = A2 = 0;
+            V1 = Om1 = V2 = Om2 = 0;
         }
     }
 }

@@ -56,37 +56,37 @@ namespace Sytatia.MyControls.State
             {
                 // A pair of zeros counts as no data. ForeColor is not touched here, so the label
                 // keeps the colour of its previous reading.
-                if (DeviceState.V1 == 0 && DeviceState.A1 == 0)
+                if (DeviceState.V1 == 0 && DeviceState.Om1 == 0)
                 {
                     labOm.Text = "Н/Д";
                 }
                 else
                 {
-                    // Red when V1 is outside 9..15 or A1 is above 100. For example, V1 = 12 with
-                    // A1 = 150 is red, while V1 = 15 with A1 = 100 stays black because both limits
+                    // Red when V1 is outside 9..15 or Om1 is above 100. For example, V1 = 12 with
+                    // Om1 = 150 is red, while V1 = 15 with Om1 = 100 stays black because both limits
                     // count as in range.
-                    if (DeviceState.V1 < 9 || DeviceState.V1 > 15 || DeviceState.A1 > 100)
+                    if (DeviceState.V1 < 9 || DeviceState.V1 > 15 || DeviceState.Om1 > 100)
                         labOm.ForeColor = Color.Red;
                     else
                         labOm.ForeColor = System.Drawing.Color.Black;
 
                     labOm.Text = DeviceState.V1.ToString() + " В.; " +
-                        DeviceState.A1.ToString() + " Ом.; ";
+                        DeviceState.Om1.ToString() + " Ом.; ";
                 }
 
-                if (DeviceState.V2 == 0 && DeviceState.A2 == 0)
+                if (DeviceState.V2 == 0 && DeviceState.Om2 == 0)
                 {
                     labOm2.Text = "Н/Д";
                 }
                 else
                 {
-                    if (DeviceState.V2 < 9 || DeviceState.V2 > 15 || DeviceState.A2 > 100)
+                    if (DeviceState.V2 < 9 || DeviceState.V2 > 15 || DeviceState.Om2 > 100)
                         labOm2.ForeColor = Color.Red;
                     else
                         labOm2.ForeColor = System.Drawing.Color.Black;
 
                     labOm2.Text = DeviceState.V2.ToString() + " В.; " +
-                        DeviceState.A2.ToString() + " Ом.; ";
+                        DeviceState.Om2.ToString() + " Ом.; ";
                 }
             }
         }

@@ -100,10 +100,10 @@ namespace Sytatia.MyControls.State
 
             // ShowDialog blocks until the dialog is closed, so the row cannot be clicked again
             // meanwhile.
-            FormIntegrated.InfoForm fc = new InfoForm();
-            fc.DrawForm(res.Name);
-            fc.ShowDialog();
-            fc.Dispose();
+            FormIntegrated.InfoForm infoForm = new InfoForm();
+            infoForm.DrawForm(res.Name);
+            infoForm.ShowDialog();
+            infoForm.Dispose();
         }
     }
 }
