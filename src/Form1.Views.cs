@@ -641,10 +641,13 @@ namespace Sytatia
         /// Once fewer than 6 packets remain, the bar is set to 100 and hidden and the counter goes
         /// back to 0. With a total of 6 or more, the bar shows 100 minus remaining/total*100; for
         /// example 20 with 5 left gives 75. Values outside 0..100 are skipped, and each shown value
-        /// also blocks the panel buttons.
+        /// also blocks the panel buttons. While the journal is open, CountCMDforPercent counts its
+        /// load, so the journal's time answers leave this window as it is.
         /// </summary>
         private void PercentChange()
         {
+            if (journalForm != null && journalForm.Visible)
+                return;
             if ((usbObject.CountPacketToList() < 6) && (CountCMDforPercent != 0))
             {
                 CountCMDforPercent = 0;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -104,7 +105,24 @@ namespace Sytatia.Tests
             string[] lines = File.ReadAllLines(Path.Combine(folder, name + ".csv"), System.Text.Encoding.GetEncoding(1251));
             Assert.Equal(2, lines.Length);
             Assert.Contains("Неисправность. Ключ №3", lines[1]);
+
+            // ответ на запрос времени приходит, когда загрузка уже в очереди: главное окно не блокируется
+            List<byte[]> records = program.Control<List<byte[]>>("journal", program.Panel);
+            lock (program.Panel)
+                for (int number = records.Count + 1; number <= 20; number++)
+                {
+                    byte[] record = (byte[])records[2].Clone();
+                    BitConverter.GetBytes((ushort)number).CopyTo(record, 0);
+                    records.Add(record);
+                }
+            // таймер журнала срабатывает, пока ждем ответа на запрос записи 2000
+            Action<byte[]> timeQuery = x => { if (x[2] == (byte)UsbObjectHid.UsbPacket.EnTypePacket.LogGet && x[3] == 208 && x[4] == 7) program.Click("TimerGetTime_Tick", null, journal); };
+            StaticData.usbObject.DataSend += timeQuery;
+            program.Click("btLastEvent_Click", program.Control<Button>("btLast50", journal), journal);
+            ProgramFixture.WaitFor(() => program.OnUi(() => program.Control<List<JournalItem>>("listItems", journal).Count) == 20);
+            StaticData.usbObject.DataSend -= timeQuery;
             program.OnUi(journal.Close);
+            Assert.True(program.OnUi(() => program.Control<Button>("btRead").Enabled));
         }
 
         [Fact]
