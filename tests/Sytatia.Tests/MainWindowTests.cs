@@ -97,9 +97,11 @@ namespace Sytatia.Tests
         [Fact]
         public void PanelLostDuringAWriteIsReportedByTheWindow()
         {
+            program.WaitLinkQuiet();
             program.ClickMenu(EnTypeItemsMenu.WriteConfig);
             ProgramFixture.WaitFor(() => program.Control<bool>("isWriteButton"));
-            // прибор пропадает с шины посреди записи
+            // прибор принял время, первый блок записи, и пропадает с шины посреди записи
+            program.AnswerMessageBox("Дата и время успешно установлены");
             StaticData.usbObject.Usb.Dispose();
 
             Form box = program.WaitMessageBox("Конфигурация не была загружена");
